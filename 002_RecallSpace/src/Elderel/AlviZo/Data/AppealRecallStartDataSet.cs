@@ -1,0 +1,10 @@
+using Elderel.Library2.Data;
+
+
+namespace Elderel.AlviZo.Data
+{
+	[DataSetAttribute("AppealRecallStart", Description="投诉回访－选择回访记录进行回访", Author="devuser", CreateDate="2004-05-18")]
+	public class AppealRecallStartDataSet : RecallStartDataSet{
+		public const string CLASS_ALIAS_NAME = "AppealRecallStart";
+	}
+}
