@@ -1,11 +1,9 @@
 using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using XNAnimation.Controllers;
 using SynapseGaming.LightingSystem.Core;
 using ValdaLor;
 using SynapseGaming.LightingSystem.Rendering;
-using XNAnimation.Effects;
 
 namespace GameTemplateUpdated
 {

@@ -5,8 +5,6 @@ using Microsoft.Xna.Framework.Input;
 using SynapseGaming.LightingSystem.Rendering;
 using SynapseGaming.LightingSystem.Core;
 using SynapseGaming.LightingSystem.Lights;
-using XNAnimation.Controllers;
-using XNAnimation;
 using ValdaLor;
 namespace GameTemplateUpdated
 {

@@ -8,9 +8,7 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Media;
 using SynapseGaming.LightingSystem.Core;
-using XNAnimation;
 using ValdaLor;
-using XNAnimation.Controllers;
 using SynapseGaming.LightingSystem.Rendering;
 
 

@@ -5,7 +5,6 @@ using SynapseGaming.LightingSystem.Rendering;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Audio;
-using StateMachine;
 using ValdaLor;
 
 namespace GameTemplateUpdated

@@ -8,15 +8,8 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using SynapseGaming.LightingSystem.Rendering;
 using SynapseGaming.LightingSystem.Core;
-using SynapseGaming.LightingSystem.Effects;
 using SynapseGaming.LightingSystem.Editor;
 using SynapseGaming.LightingSystem.Lights;
-using SynapseGaming.LightingSystem.Shadows;
-using SynapseGaming.LightingSystem.Effects.Passes;
-using SynapseGaming.LightingSystem.Rendering.ShadowPasses;
-using SynapseGaming.LightingSystem.Editor.EditCommands;
-using SynapseGaming.LightingSystem.Editor.Decorators;
-using SynapseGaming.LightingSystem.Game;
 
 
 

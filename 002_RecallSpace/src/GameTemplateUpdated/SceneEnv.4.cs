@@ -13,8 +13,6 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using Microsoft.Xna.Framework.Storage;
-using XNAnimation.Controllers;
-using XNAnimation;
 
 namespace GameTemplateUpdated
 {

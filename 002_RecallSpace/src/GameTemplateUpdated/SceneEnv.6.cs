@@ -13,18 +13,12 @@ using Microsoft.Xna.Framework.Media;
 using SynapseGaming.LightingSystem.Core;
 using SynapseGaming.LightingSystem.Lights;
 using SynapseGaming.LightingSystem.Rendering;
-using SynapseGaming.LightingSystem.Effects;
 using SynapseGaming.LightingSystem.Editor;
-using SynapseGaming.LightingSystem.Editor.Models;
-using SynapseGaming.LightingSystem.Editor.Controller;
 
 using DPSF;
 using DPSF.ParticleSystems;
 
 using ValdaLor;
-using Recall;
-using Recall.Logic;
-using Recall.Scenes;
 
 #endregion
 

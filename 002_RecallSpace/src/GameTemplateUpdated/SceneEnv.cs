@@ -6,7 +6,6 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Net;
 using SynapseGaming.LightingSystem.Core;
 using Microsoft.Xna.Framework.Media;
 
@@ -14,7 +13,6 @@ using ValdaLor;
 using SynapseGaming.LightingSystem.Lights;
 using SynapseGaming.LightingSystem.Collision;
 using SynapseGaming.LightingSystem.Rendering;
-using AvatarCustomAnimation;
 using DPSF;
 using DPSF.ParticleSystems;
 using RecallSpace;

@@ -1,5 +1,6 @@
 namespace RecallSpace
 {
+    using System;
     using ValdaLor;
     using System.Runtime.InteropServices;
 
@@ -12,9 +13,11 @@ namespace RecallSpace
         [DllImport("User32.Dll")]
         public static extern void PostQuitMessage(int n);
         /// <summary>
+        /// The main entry point for the application.
         /// The game object is disposed when Run returns, so graphics and content it owns are
         /// released before the process exits.
         /// </summary>
+        [STAThread]
         static public void Main(string[] args)
         {
             //Start game

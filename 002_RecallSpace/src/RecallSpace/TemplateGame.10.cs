@@ -12,25 +12,13 @@ using RecallSpace;
 
 using ValdaLor;
 using YGameObject = ValdaLor.GameObject;
-using ValdaLorDiagnostics = ValdaLor.Diagnostics;
-using SynapseGaming.LightingSystem;
 using SynapseGaming.LightingSystem.Core;
 using SynapseGaming.LightingSystem.Rendering;
-using SynapseGaming.LightingSystem.Shadows;
 
-using Silverlight;
 
-using XNAnimation;
-using XNAnimation.Controllers;
-using XNAnimation.Effects;
 
-using DPSF.XBox360;
-using RecallSpace.SupportingClasses.Miscellaneous;
 
-using GameTemplateUpdated.GamerPlayerCrew;
 using DPSF;
-using YSpringComponents;
-using Storage;
 #endregion
 
 

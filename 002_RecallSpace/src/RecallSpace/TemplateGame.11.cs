@@ -8,25 +8,12 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
 using SynapseGaming.LightingSystem.Core;
-using SynapseGaming.LightingSystem.Effects;
 using SynapseGaming.LightingSystem.Editor;
-using SynapseGaming.LightingSystem.Input;
 using SynapseGaming.LightingSystem.Rendering;
 
-using Yeti.MMath;
-using Yeti.XNA;
-using ValdaLor.AI;
 using ValdaLor;
-using YetiCommon;
-using YetiCommon.CameraSpace;
-using YetiCommon.Cameras;
-using DPSFManaged;
 using DPSF;
 using DPSF.ParticleSystems;
-using DPSF.ParticleInitializers;
-using DPSF.ParticleEmitters;
-using DPSF.ParticleUpdaters;
-using DPSF.ParticleFactories;
 
 #endregion
 

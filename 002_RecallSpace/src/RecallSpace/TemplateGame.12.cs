@@ -9,14 +9,9 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Storage;
 
 using SynapseGaming.LightingSystem.Core;
-using SynapseGaming.LightingSystem.Effects;
 using SynapseGaming.LightingSystem.Rendering;
 
 using ValdaLor;
-using YUtilityXB360;
-using YAnimationXB360;
-using AvatarCustomAnimation;
-using DPSFXbox360;
 using GameTemplateUpdated;
 #endregion
 

@@ -9,15 +9,7 @@ using System;
 using System.IO;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using Microsoft.Xna.Framework.Net;
 using ValdaLor;
-using YGraphics;
-using YParticleEffects;
-using ObjectAttributes.Enums;
-using SpriteObjects;
-using SimpleEffectIntensityRenderCalls;
-using AnimatorObjects;
-using Animate_Sprites;
 using GameTemplateUpdated;
 #endregion
 

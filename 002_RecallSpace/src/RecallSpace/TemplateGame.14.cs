@@ -10,8 +10,6 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 
 using ValdaLor;
-using ValdaLor.UI;
-using ValdaLor.Action;
 using SynapseGaming.LightingSystem.Editor;
 using SynapseGaming.LightingSystem.Core;
 

@@ -13,9 +13,7 @@ using SynapseGaming.LightingSystem.Rendering;
 using SynapseGaming.LightingSystem.Core;
 using SgMotion;
 
-using Terrain;
 using Microsoft.Xna.Framework.Storage;
-using DPSFDemo;
 using GameTemplateUpdated;
 #endregion
 

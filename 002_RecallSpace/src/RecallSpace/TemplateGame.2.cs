@@ -11,17 +11,11 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Net;
 using Microsoft.Xna.Framework.Storage;
 using Microsoft.Xna.Framework.Media;
 
 using SynapseGaming.LightingSystem.Core;
-using SynapseGaming.LightingSystem.Effects;
-using SynapseGaming.LightingSystem.Effects.Techniques;
-using SynapseGaming.LightingSystem.LightReaders;
-using SynapseGaming.LightingSystem.PostProcess;
 using SynapseGaming.LightingSystem.Rendering;
-using SynapseGaming.LightingSystem.Shadows;
 
 using ValdaLor;
 

@@ -1,12 +1,12 @@
 using System; using System.Collections.Generic;
 using Microsoft.Xna.Framework; using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics; using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Storage; using Microsoft.Xna.Framework.Content; using Microsoft.Xna.Framework.GamerServices; using Microsoft.Xna.Framework.Net; using Microsoft.Xna.Framework.Media; using Microsoft.Xna.Framework.Video;
+using Microsoft.Xna.Framework.Storage; using Microsoft.Xna.Framework.Content; using Microsoft.Xna.Framework.GamerServices; using Microsoft.Xna.Framework.Media;
 using SynapseGaming.LightingSystem.Core;
 using XnaColor = Microsoft.Xna.Framework.Color;
 using SystemRandom = System.Random;
 using ValdaLor; using System.Diagnostics; using SynapseGaming.LightingSystem.Rendering;
-using SynapseGaming.LightingSystem.Core.Serializers; using SynapseGaming.LightingSystem.Lights; using SynapseGaming.LightingSystem.Effects; using SynapseGaming.LightingSystem.Effects.PostProcess;
+using SynapseGaming.LightingSystem.Lights;
 using SynapseGaming.LightingSystem.Editor; using GameTemplateUpdated;
 namespace RecallSpace
 {

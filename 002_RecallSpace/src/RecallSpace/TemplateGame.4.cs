@@ -9,18 +9,12 @@ using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Media;
 
 using SynapseGaming.LightingSystem.Core;
-using SynapseGaming.LightingSystem.Effects;
 using SynapseGaming.LightingSystem.Lights;
 using SynapseGaming.LightingSystem.Rendering;
 
-using SynapseGaming.LightingSystem;
 
 using ValdaLor;
 
-using XNAnimation;
-using XNAnimation.Controllers;
-using XNAnimation.Effects;
-using XNAnimation.Pipeline;
 
 using Microsoft.Xna.Framework.Input;
 using DPSF;
@@ -28,7 +22,6 @@ using DPSF.ParticleSystems;
 using Microsoft.Xna.Framework.Storage;
 
 using Microsoft.Xna.Framework.Input.Touch;
-using AvatarCustomAnimation;
 
 namespace RecallSpace
 {

@@ -7,11 +7,9 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Net;
 using Microsoft.Xna.Framework.Storage;
 using SynapseGaming.LightingSystem.Rendering;
 using ValdaLor;
-using GameTemplateUpdated.Weapons;
 using DPSF.ParticleSystems;
 using GameTemplateUpdated;
 using SynapseGaming.LightingSystem.Core; // this namespace is used by the Lightbuffer renderer

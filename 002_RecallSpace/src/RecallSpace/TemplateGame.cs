@@ -15,21 +15,11 @@ using GameTemplateUpdated;
 using SynapseGaming.LightingSystem.Core;
 using SynapseGaming.LightingSystem.Rendering;
 using SynapseGaming.LightingSystem.Editor;
-using SynapseGaming.LightingSystem.Shadows;
-using SynapseGaming.LightingSystem.Automation;
-using SynapseGaming.LightingSystem.Effects;
-using SynapseGaming.LightingSystem.Effects.Deferred;
-using SynapseGaming.LightingSystem.Effects.Passes;
 using SynapseGaming.LightingSystem.Collision;
 using SynapseGaming.LightingSystem.Lights;
-using SynapseGaming.LightingSystem.Content.Animation;
-using SynapseGaming.LightingSystem.Physics;
 using ValdaLor;
-using dps.fx;
-using dps.fx.tk;
 
 using RecallSpace;
-using SynapseGaming.LightingSystem;
 
 using Microsoft.Xna.Framework.Graphics.PackedVector;
 

@@ -1,12 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Content;
-using DPSF.ParticleInitializers;
-using DPSF.ParticleUpdaters;
-using DPSF.ParticleEmitters;
-using DPSF.ParticleRenderers;
-using DPSF.Globals;
-using DPSF.DataStructures;
 using ValdaLor;
 
 namespace DPSF.ParticleSystems
