@@ -146,9 +146,6 @@ protected override void Update(GameTime gameTime){
                         if(loadingContentThread == null && !loaded) {
                             threadFlag = true;
                             loadingContentThread = new Thread(() => {
-                                // Pins the loader to hardware thread 5 so asset loading runs apart
-                                // from the main game thread.
-                                loadingContentThread.SetProcessorAffinity(5);
                                 // Aborts the loader if the game exits while assets are still
                                 // loading. The handler is registered once per loader thread
                                 // started.

@@ -59,7 +59,7 @@ namespace RecallSpace
             fpsFont = Engine.Content.Load<SpriteFont>("Content/Fonts/FPSFont");
             howToPlayFont = Engine.Content.Load<SpriteFont>("Content/Fonts/HowToPlay");
             bigFont = Engine.Content.Load<SpriteFont>("Content/Fonts/BigFont");
-            evanWaittFont = Engine.Content.Load<SpriteFont>("Content/Fonts/EvanWilder");
+            evanMiberioFont = Engine.Content.Load<SpriteFont>("Content/Fonts/EvanWilder");
 
             // The menu font is passed to the constructor; only the screen and FPS fonts are added
             // by name afterwards.

@@ -76,7 +76,6 @@ namespace RecallSpace
 
         // SCREEN
 
-        SpriteFont menuFont;
         SpriteFont screenFont;
 
         SpriteFont fpsFont;
@@ -93,7 +92,6 @@ namespace RecallSpace
         GamepadDevice gamePadDevice;
 
 
-        LevelManager levelManager;
         Level level1;
 
         private Thread loadingContentThread;
@@ -120,20 +118,14 @@ namespace RecallSpace
         GamepadDevice gamePadDevice2;
         GamepadDevice gamePadDevice3;
         GamepadDevice gamePadDevice4;
-        Texture2D backGroundTexture;
-        Texture2D controlBackground;
         Texture2D Mapscreen;
         Texture2D HUD_backgroundTex;
         Texture2D HUD_Time_backgroundTex;
         Texture2D MinigameScreenTex;
         Texture2D CharacterblinkTex;
-        Texture2D startGameTex;
         Texture2D howToPlayTex;
-        Texture2D settingTex;
-        Texture2D hallOfFameTex;
         Texture2D mainMenuGameTex;
         Texture2D optionsTex;
-        Texture2D creditsTex;
         Texture2D shopBackGround;
         Texture2D Levelendscreen;
         Texture2D ammunoTex;
@@ -471,7 +463,6 @@ namespace RecallSpace
         bool pausedForGuide = false;
         bool pausedForConnectionLost = false;
         bool Isinitialized = false;
-        GamePadState gamePadState;
         string trailModeMsg; 
         string trailModeMsg1; 
 
