@@ -1,0 +1,84 @@
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Media;
+
+namespace ValdaLor
+{
+    /// <summary>
+    /// The game's sounds: plays the XACT cue named in SoundName, and holds the three background
+    /// songs. The XACT project is Content/Audio/GameAudio (.xgs, .xwb, .xsb).
+    /// </summary>
+    public class Sound : Component
+    {
+        private AudioEngine audioEngine;
+        private WaveBank waveBank;
+        private SoundBank soundBank;
+        //the cue last played
+        public Cue cue;
+        public string Name;
+        public string SoundName;
+        //false stops the cue still playing when the next one starts
+        public bool PlaySimultaniously;
+        public Song mBackgroundMusic1;
+        public Song mBackgroundMusic2;
+        public Song mBackgroundMusic3;
+
+        public Song BackGroundSound1
+        {
+            get { return mBackgroundMusic1; }
+        }
+        public Song BackGroundSound2
+        {
+            get { return mBackgroundMusic2; }
+        }
+        public Song BackGroundSound3
+        {
+            get { return mBackgroundMusic3; }
+        }
+        /// <summary>
+        /// Whether a background song starts over when it ends.
+        /// </summary>
+        public bool PlayBackgroundInLoop
+        {
+            get { return MediaPlayer.IsRepeating; }
+            set { MediaPlayer.IsRepeating = value; }
+        }
+
+        public Sound(string name, GameScreen parent)
+            : base(parent)
+        {
+            Name = name;
+            audioEngine = new AudioEngine("Content/Audio/GameAudio.xgs");
+            waveBank = new WaveBank(audioEngine, "Content/Audio/GameAudio.xwb");
+            soundBank = new SoundBank(audioEngine, "Content/Audio/GameAudio.xsb");
+        }
+
+        public void PlaySound()
+        {
+            if (!PlaySimultaniously && cue != null && cue.IsPlaying)
+                cue.Stop(AudioStopOptions.Immediate);
+            cue = soundBank.GetCue(SoundName);
+            cue.Play();
+        }
+        public void PauseSound()
+        {
+            if (cue != null && cue.IsPlaying)
+                cue.Pause();
+        }
+
+        public override void Update()
+        {
+            audioEngine.Update();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                soundBank.Dispose();
+                waveBank.Dispose();
+                audioEngine.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}
