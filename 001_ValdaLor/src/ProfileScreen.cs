@@ -132,9 +132,8 @@ namespace ValdaLor
     /// <param name="newName"></param>
     public static void EditProfile(string oldName, string newName)
     {
-      // The guard is skipped only when both names are "Player1"; renaming Player1 to another name,
-      // or another name to Player1, still goes through.
-      if (oldName != "Player1" || newName != "Player1")
+      // Neither the default player "Player1" nor a rename to that name is allowed.
+      if (oldName != "Player1" && newName != "Player1")
       {
         ProfileData value = (ProfileData)GlobalVariablePool.GetValue("ProfileData");
         HighScoreData HighValue = (HighScoreData)GlobalVariablePool.GetValue("HighScoreData");
@@ -416,8 +415,8 @@ namespace ValdaLor
         // Disposes the Storage container as there is no existing profile data to return.
         container.Dispose();
         // When there is no file, the profile currently in the pool is written so the next load
-        // finds one; data is not assigned on this path, so the return value is whatever the static
-        // field already held.
+        // finds one, and that profile is returned.
+        data = (ProfileData)GlobalVariablePool.GetValue("ProfileData");
         SaveProfile(device);
       }
 
