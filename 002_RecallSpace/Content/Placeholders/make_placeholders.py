@@ -1,7 +1,8 @@
 #!/usr/bin/env python3
 # Writes the blank placeholder sources that Content.mgcb builds or copies: small flat-colour PNGs,
-# a short silent WAV for the songs, and the XACT engine, wave bank and sound bank (one silent wave, one simple cue
-# per name the game plays). Run it again after a cue is added to CUES; the outputs are committed.
+# a short silent WAV for the songs, the XACT engine, wave bank and sound bank (one silent wave, one simple
+# cue per name the game plays), and .xnb files for the stand-ins' own content types, in the layouts their
+# readers in stubs/XnaStandIns document. Run it again after a cue is added to CUES; the outputs are committed.
 import os, struct, zlib
 
 HERE = os.path.dirname(os.path.abspath(__file__))
@@ -85,6 +86,30 @@ def xsb(path, bank, wavebank):
     sound = struct.pack("<BHBhBHHB", 0, 1, 0xB4, 0, 0, 0, 0, 0)
     open(path, "wb").write(h + cues + name64(wavebank) + names + sound)
 
+def s7(n):
+    out = b""
+    while n >= 0x80:
+        out += bytes([n & 0x7F | 0x80]); n >>= 7
+    return out + bytes([n])
+
+def string(t):
+    b = t.encode()
+    return s7(len(b)) + b
+
+def xnb(name, reader, body):
+    # DesktopGL, format 5, uncompressed; one reader (version 0), no shared resources, the object itself.
+    # Written where the game loads it (mgcb copies each source once, so shared copies won't do).
+    data = s7(1) + string(reader) + struct.pack("<i", 0) + s7(0) + s7(1) + body
+    path = os.path.join(HERE, "..", name + ".xnb")
+    os.makedirs(os.path.dirname(path), exist_ok=True)
+    open(path, "wb").write(b"XNBd" + bytes([5, 0]) + struct.pack("<I", 10 + len(data)) + data)
+
+SECOND = 10_000_000                      # TimeSpan ticks
+
+SKINNED = ["Models/Recall/Alien/A%d/alien_animations_v001" % i for i in range(1, 5)] + [
+    "Models/Recall/Carnicts/carnict_animations_v001", "Models/Recall/CropMac/cropmachine_animation_v001"] + [
+    "Models/Recall/LadyZ/%s/lady_zombie_animations_v001" % f for f in ("FZ1", "FZ2", "SZ1", "SZ2", "SZ3", "SZ4")]
+
 if __name__ == "__main__":
     png("pixel.png", 1, 1, (255, 255, 255, 255))        # sprites, HUD and transition textures
     png("screen.png", 1, 1, (24, 28, 40, 255))           # full-screen menu backgrounds
@@ -95,3 +120,19 @@ if __name__ == "__main__":
     xgs(os.path.join(AUDIO, "RecallSpace.xgs"))
     xwb(os.path.join(AUDIO, "Wave Bank.xwb"), "Wave Bank")
     xsb(os.path.join(AUDIO, "Sound Bank.xsb"), "Sound Bank", "Wave Bank")
+    # Light rig: one white ambient light, no spot lights.
+    xnb("lightRig", "SynapseGaming.LightingSystem.Rendering.SceneReader, XnaStandIns",
+        struct.pack("<i", 1) + string("Ambient") + struct.pack("<ffff", 1, 1, 1, 0.6) + struct.pack("<i", 0))
+    # Environment: fog off.
+    xnb("Environment/Environment", "SynapseGaming.LightingSystem.Core.SceneEnvironmentReader, XnaStandIns",
+        struct.pack("<?fffff", False, 0, 1000, 0, 0, 0))
+    # Skinned model: the cube built beside it as "skinned_mesh", and a still one-second clip under every
+    # name the enemies play.
+    clips = ["Attack", "Die", "GetHurt", "Hurt", "Idle", "Jump", "JumpStart", "Walk"]
+    for name in SKINNED:
+        xnb(name, "SgMotion.SkinnedModelReader, XnaStandIns",
+            string("skinned_mesh") + struct.pack("<i", len(clips))
+            + b"".join(string(c) + struct.pack("<qi", SECOND, 0) for c in clips))
+    # Avatar animation: a still one-second animation without keyframes.
+    xnb("AvatarAnimations/standheadtilt_less", "CustomAvatarAnimation.CustomAvatarAnimationDataReader, XnaStandIns",
+        string("standheadtilt_less") + struct.pack("<qii", SECOND, 0, 0))
