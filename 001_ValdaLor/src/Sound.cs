@@ -5,7 +5,7 @@ namespace ValdaLor
 {
     /// <summary>
     /// The game's sounds: plays the XACT cue named in SoundName, and holds the three background
-    /// songs. The XACT project is Content/Audio/GameAudio (.xgs, .xwb, .xsb).
+    /// songs. The XACT project is Content/Audio/RecallSpace.xgs with its Wave Bank and Sound Bank.
     /// </summary>
     public class Sound : Component
     {
@@ -47,9 +47,9 @@ namespace ValdaLor
             : base(parent)
         {
             Name = name;
-            audioEngine = new AudioEngine("Content/Audio/GameAudio.xgs");
-            waveBank = new WaveBank(audioEngine, "Content/Audio/GameAudio.xwb");
-            soundBank = new SoundBank(audioEngine, "Content/Audio/GameAudio.xsb");
+            audioEngine = new AudioEngine("Content/Audio/RecallSpace.xgs");
+            waveBank = new WaveBank(audioEngine, "Content/Audio/Wave Bank.xwb");
+            soundBank = new SoundBank(audioEngine, "Content/Audio/Sound Bank.xsb");
         }
 
         public void PlaySound()
