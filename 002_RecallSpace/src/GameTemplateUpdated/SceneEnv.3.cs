@@ -639,12 +639,12 @@ namespace GameTemplateUpdated
                                 lstCropMachines[i].IsMovFromStartToLast = true;
                                 lstCropMachines[i].movingDirection = Vector3.Normalize(lstCropMachines[i].lastPosition - lstCropMachines[i].startPosition);
                                 lstCropMachines[i].body.Rotation = Vector3.Zero;
-                                lstCropMachines[i].body.BBPosOffset = CropMachineBBOffset;
+                                lstCropMachines[i].body.bbPosOffset = CropMachineBBOffset;
                                 lstCropMachines[i].body.bbSize = CropMachineBBSize;
                                 lstCropMachines[i].body.scale = new Vector3(1.25f, 1.25f, 1.25f);
                                 lstCropMachines[i].Health = 100.0f;
                                 lstCropMachines[i].body.AnimationSceneObject.Visibility = ObjectVisibility.Main;
-                                lstCropMachines[i].state = AnimatedSceneObject.CropMachineState.Walk;
+                                lstCropMachines[i].state = CropMachineState.Walk;
                                 lstCropMachines[i].UpDateWorld();
                                 NoCropMachinesGenerated++;
                             }
@@ -670,7 +670,7 @@ namespace GameTemplateUpdated
 
                 for (int i = 0; i < lstCarnicts.Count; i++)
                 {
-                    if (lstCarnicts[i].state == Carnict.CarnictState.None)
+                    if (lstCarnicts[i].state == CarnictState.None)
                     {
                         if (LevelScriptSceneDone)
                         {
@@ -687,7 +687,7 @@ namespace GameTemplateUpdated
                                 lstCarnicts[i].IsGroundBallCanAppear = false;
                                 lstCarnicts[i].movingDirection = Vector3.Normalize(lstCarnicts[i].lastPosition - lstCarnicts[i].startPosition);
                                 lstCarnicts[i].body.Rotation = Vector3.Zero;
-                                lstCarnicts[i].body.BBPosOffset = CarnictBBOffset;
+                                lstCarnicts[i].body.bbPosOffset = CarnictBBOffset;
                                 lstCarnicts[i].body.bbSize = CarnictBBSize;
                                 lstCarnicts[i].body.scale = new Vector3(5.0f, 5.0f, 5.0f);
                                 lstCarnicts[i].Health = 100.0f;
@@ -696,7 +696,7 @@ namespace GameTemplateUpdated
                                 // it is not picked up again until it goes back to state None and
                                 // not alive.
                                 lstCarnicts[i].body.AnimationSceneObject.Visibility = ObjectVisibility.None;
-                                lstCarnicts[i].state = Carnict.CarnictState.Sleep;
+                                lstCarnicts[i].state = CarnictState.Sleep;
                                 lstCarnicts[i].UpDateWorld();
                                 NoCarnictsGenerated++;
                             }

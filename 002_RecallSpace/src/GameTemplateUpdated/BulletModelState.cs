@@ -1,0 +1,9 @@
+namespace GameTemplateUpdated
+{
+    /// <summary>
+    /// State of a player bullet model.
+    /// </summary>
+    public enum BulletModelState
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace GameTemplateUpdated
+{
+    /// <summary>
+    /// State of a curvilinear motion.
+    /// </summary>
+    public enum EnumCurvelinearState
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace GameTemplateUpdated
+{
+    /// <summary>
+    /// A grenade pick-up box.
+    /// </summary>
+    public class GrenadeBox
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace GameTemplateUpdated
+{
+    /// <summary>
+    /// Health orb pick-up.
+    /// </summary>
+    public class HealthOrb : SunburnObject
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace GameTemplateUpdated
+{
+    /// <summary>
+    /// Housing of a horizontal laser trap.
+    /// </summary>
+    public class HorizontalLaserBox : SunburnObject
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace GameTemplateUpdated
+{
+    /// <summary>
+    /// The universe ball prop of the first layout.
+    /// </summary>
+    public class UniverseBall : SunburnObject
+    {
+    }
+}
