@@ -89,7 +89,7 @@ namespace RecallSpace.Tests
         }
 
         [Fact]
-        public void ABloodPlaneVanishesFiveSecondsAfterItsTimerStarts()
+        public void ABloodPlaneVanishesFiveSecondsAfterItIsLaidEachTime()
         {
             BloodPlane plane = Prop(new BloodPlane());
             plane.isVisible = true;
@@ -105,6 +105,16 @@ namespace RecallSpace.Tests
             SceneEnv.VanishBloodPlanes();
             Assert.False(plane.isVisible);
             Assert.Equal(0, SceneEnv.GiveABloodPlaneNumber());
+
+            // Laid again later, it waits its five seconds again.
+            plane.isVisible = true;
+            plane.sceneObject.Visibility = ObjectVisibility.Rendered;
+            At(100);
+            SceneEnv.VanishBloodPlanes();
+            Assert.True(plane.isVisible);
+            At(105);
+            SceneEnv.VanishBloodPlanes();
+            Assert.False(plane.isVisible);
         }
 
         [Fact]

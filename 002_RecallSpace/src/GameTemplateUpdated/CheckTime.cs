@@ -3,7 +3,8 @@ using ValdaLor;
 namespace GameTemplateUpdated
 {
     /// <summary>
-    /// An interval timer of its own, working as Util.CheckTimeCounter does for the shared one.
+    /// An interval timer of its own, counting game time as Util.CheckTimeCounter does for the
+    /// shared one.
     /// </summary>
     public class CheckTime
     {
@@ -15,7 +16,8 @@ namespace GameTemplateUpdated
 
         /// <summary>
         /// Starts counting on the first call and returns true once timeRequired seconds of game
-        /// time have passed; it stays true until timeFlagStart is cleared.
+        /// time have passed. The next call then starts a new count, so each corpse, blood plane
+        /// or reload that uses the timer waits its full interval.
         /// </summary>
         public bool CheckTimeCounter(float timeRequired)
         {
@@ -24,7 +26,10 @@ namespace GameTemplateUpdated
                 startTime = (float)Engine.GameTime.TotalGameTime.TotalSeconds;
                 timeFlagStart = true;
             }
-            return (float)Engine.GameTime.TotalGameTime.TotalSeconds - startTime >= timeRequired;
+            if ((float)Engine.GameTime.TotalGameTime.TotalSeconds - startTime < timeRequired)
+                return false;
+            timeFlagStart = false;
+            return true;
         }
     }
 }
