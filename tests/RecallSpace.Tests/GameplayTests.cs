@@ -4,7 +4,9 @@ using System.Reflection;
 using DPSF.ParticleSystems;
 using GameTemplateUpdated;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
 using SynapseGaming.LightingSystem.Core;
 using SynapseGaming.LightingSystem.Rendering;
 using ValdaLor;
@@ -33,9 +35,8 @@ namespace RecallSpace.Tests
         }
     }
 
-    // The scene's own update code run on props built as the loaders build them. Paths that play a
-    // cue are left out: Sound needs the game's audio content.
-    public class GameplayTests : IClassFixture<GraphicsFixture>
+    // The player's and the scene's own update code run on props built as the loaders build them.
+    public class GameplayTests : IClassFixture<GraphicsFixture>, IDisposable
     {
         readonly GraphicsFixture graphics;
         readonly Player player = new Player(null);
@@ -47,6 +48,22 @@ namespace RecallSpace.Tests
             // Far from every orb, bomb and machine below, so none is picked up or set off.
             player.pistol.body.Position = new Vector3(500, 0, 500);
             SceneEnv.player = player;
+            Engine.GameSound = new Sound("gameAudio", new GameScreen("BackgroundScreen"));
+        }
+
+        public void Dispose()
+        {
+            HoldKeys();
+            Engine.KeyBoardDevice = null;
+            Engine.GamePadDevice = null;
+            Engine.GameSound = null;
+        }
+
+        // MonoGame's keyboard reads the keys its window reported; with no window the test reports them.
+        static void HoldKeys(params Keys[] keys)
+        {
+            typeof(Keyboard).GetMethod("SetKeys", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { new List<Keys>(keys) });
         }
 
         static T Prop<T>(T prop) where T : SunburnObject
@@ -63,6 +80,43 @@ namespace RecallSpace.Tests
         }
 
         [Fact]
+        public void EachPressOfSpaceFiresTheNextIdleBulletOfThePool()
+        {
+            Engine.KeyBoardDevice = new KeyboardDevice();
+            Engine.GamePadDevice = new GamepadDevice(PlayerIndex.One);
+            player.camera = new Camera(new Vector3(500, 5, 510), new Vector3(500, 0, 500));
+            player.missleLancherAim = Prop(new SunburnObject());
+            player.pistol.soundName = "pistol";
+            player.pistol.bulletSpeed = 1.5f;
+            for (int i = 0; i < 3; i++)
+                player.pistol.lstbullet.Add(Prop(new Bullet()));
+            SceneEnv.propPistol = Prop(new Gun());
+            SceneEnv.FlashParticleSystem = new ExplosionFlashParticleSystem(graphics.Game);
+            SceneEnv.SmokeParticleSystem = new SmokeParticleSystem(graphics.Game);
+            SceneEnv.OnePlatinumProtectMachine = new PlatinumProtectMachine { IsDestroyed = true };
+            SceneEnv.LayoutNumberSelected = 0;
+            SceneEnv.lstLaserDiffuseBombs = new List<DiffuseBomb>();
+            SceneEnv.NoOfBulletsFired = 6;
+            SceneEnv.CanReloadGun = false;
+
+            // Four presses with three bullets: the fourth finds every bullet still in flight.
+            for (int press = 0; press < 4; press++)
+            {
+                HoldKeys(Keys.Space);
+                Engine.Update(new GameTime());
+                player.HandleInput();
+                HoldKeys();
+                Engine.Update(new GameTime());
+                player.HandleInput();
+            }
+
+            Assert.Equal(3, SceneEnv.NoOfBulletsFired);
+            Assert.True(player.pistol.lstbullet.TrueForAll(b => b.isActive));
+            Assert.True(Vector3.Distance(player.pistol.lstbullet[0].body.Position, player.pistol.body.Position)
+                > Vector3.Distance(player.pistol.lstbullet[2].body.Position, player.pistol.body.Position));
+        }
+
+        [Fact]
         public void AnEmptyPistolReloadsFromAMagazineAfterHalfASecond()
         {
             Gun pistol = player.pistol;
@@ -71,8 +125,6 @@ namespace RecallSpace.Tests
             pistol.body.EulerRotation = new Vector3(0, 1, 0);
             SceneEnv.NoOfBulletsFired = 0;
             SceneEnv.CanReloadGun = false;
-            // The reload cue counts as played already, so no audio is needed.
-            SceneEnv.IsReloadSoundPlayed = true;
 
             At(10);
             SceneEnv.ReloadGun();
@@ -146,7 +198,7 @@ namespace RecallSpace.Tests
         }
 
         [Fact]
-        public void AHangingBombComesDownOverItsLayoutPartAndHangsAtItsFinalPosition()
+        public void AHangingBombHangsOverItsLayoutPartAndDropsOnAPlayerWhoComesNear()
         {
             DiffuseBomb bomb = Prop(new DiffuseBomb());
             bomb.sceneObject.Visibility = ObjectVisibility.None;
@@ -159,48 +211,59 @@ namespace RecallSpace.Tests
 
             for (int i = 0; i < 60; i++)
                 SceneEnv.RegenerateNUpdateLaserDiffuseBombs();
-
             Assert.Equal(1, SceneEnv.LaserDiffuseBombsPerLayout);
             Assert.False(bomb.IsItMovingDown);
-            Assert.Equal(bomb.FinalPosition, bomb.body.Position);
+            Assert.Equal(bomb.FinalPosition, bomb.sceneObject.World.Translation);
             Assert.Equal(14f, bomb.FinalPosition.Y);
             Assert.InRange(bomb.FinalPosition.X, 10f, 20f);
             Assert.Equal(ContainmentType.Contains, bomb.CollBox.Contains(bomb.FinalPosition));
-            Assert.Equal(bomb.FinalPosition, bomb.sceneObject.World.Translation);
+
+            SceneEnv.DebrisParticleSystem = new ExplosionDebrisParticleSystem(graphics.Game);
+            SceneEnv.DebrisParticleSystem.AutoInitialize(graphics.Game.GraphicsDevice, new ContentManager(graphics.Game.Services, "Content"), null);
+            Engine.camera = new Camera(Vector3.Zero, Vector3.Forward);
+            player.pistol.body.Position = bomb.OnGroundPosition;
+            for (int i = 0; i < 60 && bomb.sceneObject.Visibility != ObjectVisibility.None; i++)
+                SceneEnv.RegenerateNUpdateLaserDiffuseBombs();
+            Assert.Equal(ObjectVisibility.None, bomb.sceneObject.Visibility);
+            Assert.Equal(90f, Player.Health);
         }
 
         [Fact]
-        public void ABulletInAMachinesHeadTakesTenHealthAndADestroyedMachineSinks()
+        public void BulletsInTheHeadDestroyAMachineWhichSinksAndLeavesACrownOrb()
         {
             DeityMachine machine = new DeityMachine();
             Prop(machine.ppObject1);
             Prop(machine.ppObject2);
             Prop(machine.fireBall);
-            machine.headPosition = new Vector3(0, 5, -30);
-            machine.Health = 100;
+            machine.ppObject1.body.Position = new Vector3(0, 1, -30);
+            machine.headPosition = machine.ppObject2.body.Position = new Vector3(0, 5, -30);
+            machine.Health = 20;
             SceneEnv.OneDietyMachine = machine;
-            SceneEnv.LayoutNumberSelected = 1;
-            SceneEnv.lstFortDiffuseBombs = new List<DiffuseBomb>();
-            // A hit effect is showing already, so this hit plays no cue.
-            SceneEnv.IsEyeBlockSplObjectCanBePlaced = true;
+            SceneEnv.LayoutNumberSelected = 2;
+            SceneEnv.lstStoneDiffuseBombs = new List<DiffuseBomb>();
             SceneEnv.SmokeParticleSystem = new SmokeParticleSystem(graphics.Game);
             player.camera = new Camera(Vector3.Zero, Vector3.Forward);
-            Bullet bullet = Prop(new Bullet());
-            bullet.isActive = true;
-            bullet.body.Position = machine.headPosition;
-            player.pistol.lstbullet.Add(bullet);
+            for (int i = 0; i < 2; i++)
+            {
+                Bullet bullet = Prop(new Bullet());
+                bullet.isActive = true;
+                bullet.body.Position = machine.headPosition;
+                player.pistol.lstbullet.Add(bullet);
+            }
 
             // HandleInput moves the bullets this way every frame.
             typeof(Player).GetMethod("MoveBullet", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(player, null);
-            Assert.Equal(90f, machine.Health);
-            Assert.False(bullet.isActive);
+            Assert.Equal(0f, machine.Health);
+            Assert.True(machine.IsDestroyed);
+            Assert.False(player.pistol.lstbullet.Exists(b => b.isActive));
 
-            machine.IsDestroyed = true;
-            machine.ppObject2.body.Position = machine.headPosition;
-            machine.ppObject1.body.Position = new Vector3(0, 1, -30);
             SceneEnv.RegenerateNUpdateOneDeityMachine();
             Assert.Equal(0.9f, machine.ppObject1.body.Position.Y, 3);
             Assert.Equal(4.9f, machine.ppObject2.sceneObject.World.Translation.Y, 3);
+            for (int i = 0; i < 20 && machine.ppObject1.sceneObject.Visibility != ObjectVisibility.None; i++)
+                SceneEnv.RegenerateNUpdateOneDeityMachine();
+            Assert.Equal(ObjectVisibility.None, machine.ppObject2.sceneObject.Visibility);
+            Assert.True(SceneEnv.IsCrownOrbToBeBorn);
         }
 
         [Fact]
