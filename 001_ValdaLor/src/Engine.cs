@@ -1,5 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 
 namespace ValdaLor
@@ -24,6 +25,9 @@ namespace ValdaLor
         public static GamepadDevice GamePadDevice;
         public static KeyboardDevice KeyBoardDevice;
         public static Sound GameSound;
+        //the player's avatar, once loaded
+        public static AvatarRenderer avatarRenderer;
+        public static AvatarDescription avatarDescription;
 
         public static StateOfGame StateOfGame = StateOfGame.Playing;
         public static TriggerStates TriggerState = TriggerStates.None;

@@ -21,6 +21,8 @@ namespace ValdaLor
         public Song mBackgroundMusic1;
         public Song mBackgroundMusic2;
         public Song mBackgroundMusic3;
+        //set in the settings menu: whether effects play at all
+        public static bool EffectsOn = true;
 
         public Song BackGroundSound1
         {
@@ -33,6 +35,14 @@ namespace ValdaLor
         public Song BackGroundSound3
         {
             get { return mBackgroundMusic3; }
+        }
+        /// <summary>
+        /// The volume of the effects, 0 to 1, set in the settings menu.
+        /// </summary>
+        public static float EffectsVolume
+        {
+            get { return SoundEffect.MasterVolume; }
+            set { SoundEffect.MasterVolume = value; }
         }
         /// <summary>
         /// Whether a background song starts over when it ends.
@@ -54,6 +64,8 @@ namespace ValdaLor
 
         public void PlaySound()
         {
+            if (!EffectsOn)
+                return;
             if (!PlaySimultaniously && cue != null && cue.IsPlaying)
                 cue.Stop(AudioStopOptions.Immediate);
             cue = soundBank.GetCue(SoundName);
