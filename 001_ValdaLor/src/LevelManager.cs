@@ -216,6 +216,7 @@ namespace ValdaLor
                 levels[0].Initialized = true;
             }
             levelManagerState = LevelManagerState.Initialized;
+            levelCompletionFlag = false;
             Engine.StateOfGame = StateOfGame.Playing;
         }
 
