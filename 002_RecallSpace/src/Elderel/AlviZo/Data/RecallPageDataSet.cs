@@ -74,7 +74,7 @@ namespace Elderel.AlviZo.Data
 				// as 04, and the pair must be visible to the user's parts 37010 to 37013. Only
 				// calls created before yesterday at this time, and not dated today or later, are
 				// included.
-				string sql = @"SELECT DISTINCT TOP 300 REC_CUS_ID,CP_VIP_CATEGORY FROM EB_RECALL join EB_CUSTOMER_PRODUCT on REC_CUSPROD_ID = CP_ID WHERE REC_STATE = '01' AND REC_TYPE = '{0}' and isnull(CP_VIP_CATEGORY,04) in (select CODE_VALUE from UR_USERS_PART join CD_VIP_PART on UP_PART_ID = CODE_NAME  where UP_PART_ID in ('37010','37011','37012','37013') and UP_USER_ID = '{3}')  AND REC_CREATE_DATE < '{1}' AND (REC_DATE < '{2}' OR REC_DATE IS NULL)";
+				string sql = @"SELECT DISTINCT TOP 300 REC_CUS_ID,CP_VIP_CATEGORY FROM EB_RECALL join EB_CUSTOMER_PRODUCT on REC_CUSPROD_ID = CP_ID WHERE REC_STATE = '01' AND REC_TYPE = '{0}' and isnull(CP_VIP_CATEGORY,'04') in (select CODE_VALUE from UR_USERS_PART join CD_VIP_PART on UP_PART_ID = CODE_NAME  where UP_PART_ID in ('37010','37011','37012','37013') and UP_USER_ID = '{3}')  AND REC_CREATE_DATE < '{1}' AND (REC_DATE < '{2}' OR REC_DATE IS NULL)";
 
 				string safeType = type == null ? null : type.Replace("'", "''");
 				// Quotes are doubled in type and user id. The dates use fixed formats, so they
