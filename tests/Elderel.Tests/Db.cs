@@ -11,10 +11,11 @@ namespace Elderel.Tests
 	internal sealed class Db : IDisposable
 	{
 		private readonly SqliteConnection fConnection;
+		private readonly string fFile;
 
 		public Db()
 		{
-			string file = Path.Combine(Path.GetTempPath(), "elderel-test-" + Guid.NewGuid().ToString("N") + ".db");
+			string file = fFile = Path.Combine(Path.GetTempPath(), "elderel-test-" + Guid.NewGuid().ToString("N") + ".db");
 			Environment.SetEnvironmentVariable("ELDEREL_DB", file);
 			using (XmlDataSet ds = new XmlDataSet())
 				ds.DbConnection.GetHashCode();
@@ -72,6 +73,7 @@ namespace Elderel.Tests
 		public void Dispose()
 		{
 			fConnection.Dispose();
+			File.Delete(fFile);
 		}
 	}
 }

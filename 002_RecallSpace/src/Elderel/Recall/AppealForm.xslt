@@ -7,7 +7,7 @@
     <xsl:variable name="p" select="EB_CUSTOMER_PRODUCT"/>
     <html><body>
       <h1>投诉回访 <xsl:value-of select="EB_RECALL/REC_ID"/></h1>
-      <p>状态: <xsl:value-of select="CD_RECALL_STATE[CODE_VALUE = current()/EB_RECALL/REC_STATE]/CODE_NAME"/>
+      <p>状态: <xsl:value-of select="EB_RECALL/REC_STATE"/>
         结果: <xsl:value-of select="EB_RECALL/REC_FACT"/> 备注: <xsl:value-of select="EB_RECALL/REC_NOTE"/></p>
       <p>客户: <xsl:value-of select="$c/CUS_NAME"/>
         (<xsl:value-of select="CD_SEX[CODE_VALUE = $c/CUS_SEX]/CODE_NAME"/>)
