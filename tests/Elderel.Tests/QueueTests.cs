@@ -51,6 +51,20 @@ namespace Elderel.Tests
 		}
 
 		[Fact]
+		public void RebuildQueuesACustomerWithProductsInTwoCategoriesOnce()
+		{
+			using (Db db = OpenCalls())
+			using (CreateRecallListDataSet ds = new CreateRecallListDataSet())
+			{
+				db.Exec("INSERT INTO EB_CUSTOMER_PRODUCT (CP_ID, CP_CUS_ID, CP_VIP_CATEGORY) VALUES ('P5', 'C2', '04')")
+					.Exec("UPDATE EB_RECALL SET REC_CUSPROD_ID = 'P5' WHERE REC_ID = 'R6'");
+				ds.Info.UserID = "U01";
+				ds.CreateRecallList("2");
+				Assert.Equal(2L, db.Scalar("SELECT COUNT(*) FROM EB_RECALL_LIST_DETAIL WHERE RLD_REC_ID IN ('R5', 'R6')"));
+			}
+		}
+
+		[Fact]
 		public void GetRecallHandsOutRequeuedListsFirstThenNone()
 		{
 			using (Db db = new Db().Seed())

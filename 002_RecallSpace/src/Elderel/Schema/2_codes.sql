@@ -21,5 +21,8 @@ INSERT INTO CD_APPEAL_SOURCE VALUES ('01', '电话'), ('02', '来信');
 INSERT INTO CD_APPEAL_TYPE VALUES ('01', '服务'), ('02', '质量');
 INSERT INTO CD_RECALL_STATE VALUES ('01', '待回访'), ('02', '回访中'), ('03', '已回访');
 INSERT INTO CD_RECALL_FACT VALUES ('01', '通过'), ('02', '事实不清'), ('03', '未通过');
--- follow-up kinds; the questionnaires are chosen by VIP category ('04' for none)
-INSERT INTO SYS_RECALL_SETUP VALUES ('1', '投诉回访', '04', '0', '0'), ('2', '维修回访', '04', '0', '0'), ('3', '安装回访', '04', '0', '0');
+-- follow-up kinds; the questionnaires are chosen by VIP category ('04' for none); '0': no questionnaire
+INSERT INTO SYS_RECALL_SETUP VALUES
+  ('1', '投诉回访', '01', '0', '0'), ('1', '投诉回访', '02', '0', '0'), ('1', '投诉回访', '03', '0', '0'), ('1', '投诉回访', '04', '0', '0'),
+  ('2', '维修回访', '01', '0', '0'), ('2', '维修回访', '02', '0', '0'), ('2', '维修回访', '03', '0', '0'), ('2', '维修回访', '04', '0', '0'),
+  ('3', '安装回访', '01', '0', '0'), ('3', '安装回访', '02', '0', '0'), ('3', '安装回访', '03', '0', '0'), ('3', '安装回访', '04', '0', '0');

@@ -87,10 +87,14 @@ namespace Elderel.AlviZo.Data
 
 				SQLTableInfoCollection collection = new SQLTableInfoCollection();
 				int count = this.Tables[viewInfo.TableName].Rows.Count;
+				System.Collections.Specialized.StringCollection queued = new System.Collections.Specialized.StringCollection();
 
 				for (int i=0;i<count;i++)
 				{
 					DataRow row = this.Tables[viewInfo.TableName].Rows[i];
+					// A customer with products in two categories comes in two pairs; it is queued once.
+					if (queued.Contains(row["REC_CUS_ID"].ToString())) continue;
+					queued.Add(row["REC_CUS_ID"].ToString());
 
 					SQLTableInfoCollection collectiontable = new SQLTableInfoCollection();
 					// Each customer yields its own table infos, and they are gathered so that all
