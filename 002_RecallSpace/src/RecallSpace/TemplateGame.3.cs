@@ -22,7 +22,7 @@ namespace RecallSpace
                     levelManager.blockMenuUpdate = true;
                     break;
                 case GamePlayState.FlashScreen:
-                    flashScreenDisplayed = true; videoPlayer.IsLooped = false; videoPlayer.Stop();
+                    flashScreenDisplayed = true; videoPlayer?.IsLooped = false; videoPlayer?.Stop();
                     if (flashScreenDisplayed) { gameState = GamePlayState.StartScreen; levelManager.blockMenuUpdate = false; }
                     break;
                 case GamePlayState.StartScreen:

@@ -368,7 +368,7 @@ namespace RecallSpace
                     #endregion
                     if (gameState == GamePlayState.FlashScreen)
                     {
-                        if (videoPlayer.State == MediaState.Playing)
+                        if (videoPlayer?.State == MediaState.Playing)
                         {
                             Engine.SpriteBatch.Draw(videoPlayer.GetTexture(), rectangle, Color.White);
                         }

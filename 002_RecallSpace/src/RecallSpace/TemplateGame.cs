@@ -138,7 +138,7 @@ namespace RecallSpace
         Texture2D buttonTexture_Y;
         Rectangle rectangle;
         Sound gameAudio;
-        VideoPlayer videoPlayer;
+        VideoPlayer videoPlayer; // MonoGame has no video player on DesktopGL, and no video is loaded: it stays null
         Video myLogoVideo;
         GamePlayState gameState;
 
