@@ -6,11 +6,14 @@
 //   left X Y / right X Y   move a stick (-1..1, Y up)
 //   lt V / rt V         move a trigger (0..1)
 //   wait ms             pause before the next line
+//   shot FILE.png       save the next frame drawn as a PNG
 //   quit                end the game
 using System;
 using System.Globalization;
+using System.IO;
 using System.Threading;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using RecallSpace;
 using XnaStandIns;
@@ -24,13 +27,15 @@ namespace PadDriver
             using (TemplateGame game = new TemplateGame())
             using (VirtualPad pad = VirtualPad.Attach())
             {
-                Thread reader = new Thread(() => ReadCommands(game, pad)) { IsBackground = true };
+                Screenshot screenshot = new Screenshot(game);
+                game.Components.Add(screenshot);
+                Thread reader = new Thread(() => ReadCommands(game, pad, screenshot)) { IsBackground = true };
                 reader.Start();
                 game.Run();
             }
         }
 
-        static void ReadCommands(Game game, VirtualPad pad)
+        static void ReadCommands(Game game, VirtualPad pad, Screenshot screenshot)
         {
             string line;
             while ((line = Console.ReadLine()) != null)
@@ -54,6 +59,7 @@ namespace PadDriver
                         case "lt": pad.SetLeftTrigger(Value(w[1])); break;
                         case "rt": pad.SetRightTrigger(Value(w[1])); break;
                         case "wait": Thread.Sleep(Number(w[1])); break;
+                        case "shot": screenshot.Take(w[1]); break;
                         case "quit": game.Exit(); return;
                         default: Console.Error.WriteLine("unknown command: " + line); break;
                     }
@@ -62,6 +68,41 @@ namespace PadDriver
                 {
                     Console.Error.WriteLine("bad command: " + line);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Saves the back buffer once the game has drawn a frame (the game draws its components last).
+        /// </summary>
+        sealed class Screenshot : DrawableGameComponent
+        {
+            string file;
+            readonly ManualResetEventSlim taken = new ManualResetEventSlim();
+
+            public Screenshot(Game game) : base(game) { }
+
+            public void Take(string path)
+            {
+                taken.Reset();
+                file = path;
+                taken.Wait(5000);
+            }
+
+            public override void Draw(GameTime gameTime)
+            {
+                if (file == null)
+                    return;
+                PresentationParameters pp = GraphicsDevice.PresentationParameters;
+                Color[] pixels = new Color[pp.BackBufferWidth * pp.BackBufferHeight];
+                GraphicsDevice.GetBackBufferData(pixels);
+                using (Texture2D image = new Texture2D(GraphicsDevice, pp.BackBufferWidth, pp.BackBufferHeight))
+                using (FileStream stream = File.Create(file))
+                {
+                    image.SetData(pixels);
+                    image.SaveAsPng(stream, pp.BackBufferWidth, pp.BackBufferHeight);
+                }
+                file = null;
+                taken.Set();
             }
         }
 
