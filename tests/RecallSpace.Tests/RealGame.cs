@@ -89,6 +89,7 @@ namespace RecallSpace.Tests
             // the next game's sounds would not start it again.
             FieldInfo soundState = typeof(SoundEffect).GetField("_systemState", BindingFlags.NonPublic | BindingFlags.Static);
             soundState.SetValue(null, Enum.ToObject(soundState.FieldType, 0));
+            ResetStatics(typeof(TemplateGame).Assembly);
             storage.Dispose();
         }
     }
