@@ -192,6 +192,9 @@ namespace ValdaLor
             else if (Engine.IsPaused && item.stateOfGame == StateOfGame.Resume && item.screen == null)
             {
                 Engine.IsPaused = false;
+                //the press that resumed is not seen again by the level
+                if (Engine.GamePadDevice != null)
+                    Engine.GamePadDevice.Update();
                 levelManagerState = LevelManagerState.Initialized;
                 Engine.StateOfGame = StateOfGame.Playing;
             }

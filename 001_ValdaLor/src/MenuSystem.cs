@@ -9,7 +9,7 @@ namespace ValdaLor
     /// <summary>
     /// The game's menu screens and the screen active among them. It reads the pad and the
     /// keyboard as the game does: up and down select, left and right change a combo, A (Enter) or
-    /// Start choose, B or Back (Escape) go back.
+    /// Start choose, B or Back (Escape) go back, or on the start screen ask whether to quit.
     /// </summary>
     public class MenuSystem
     {
@@ -108,6 +108,8 @@ namespace ValdaLor
             }
             else if (trigger == TriggerStates.Back && screen.PreviousScreen != null)
                 GoBack();
+            else if (trigger == TriggerStates.Back && screen == StartScreen)
+                LevelManager.LockTriggerStateOnce = true;
             return trigger;
         }
 

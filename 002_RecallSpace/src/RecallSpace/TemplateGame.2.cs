@@ -146,10 +146,9 @@ protected override void Update(GameTime gameTime){
                         if(loadingContentThread == null && !loaded) {
                             threadFlag = true;
                             loadingContentThread = new Thread(() => {
-                                // Aborts the loader if the game exits while assets are still
-                                // loading. The handler is registered once per loader thread
-                                // started.
-                                base.Exiting += new EventHandler<EventArgs>((Object e, EventArgs a) => { if(loadingContentThread != null) { loadingContentThread.Abort(); } });
+                                // A background loader does not keep the process alive if the
+                                // game exits while assets are still loading.
+                                Thread.CurrentThread.IsBackground = true;
                                 InitializeAssets();
                                 // Clearing threadFlag lets Engine.Update run again. Nulling the
                                 // reference and the loaded check above keep a second loader from
