@@ -19,16 +19,31 @@ namespace RecallSpace.Tests
     {
         public readonly TemplateGame Game;
         public readonly VirtualPad Pad;
-        readonly TempStorage storage = new TempStorage();
+        readonly TempStorage storage;
+        readonly bool ownStorage;
 
-        public RealGame()
+        public RealGame() : this(null) { }
+
+        /// <summary>A game on a storage folder given by the test, which keeps it for the next game.</summary>
+        public RealGame(TempStorage storage)
         {
+            ownStorage = storage == null;
+            this.storage = storage ?? new TempStorage();
             ResetStatics(typeof(TemplateGame).Assembly);
+            MarkSoundStopped();
             Guide.SetTrialModeForTests(true);
             Game = new TemplateGame();
             Pad = VirtualPad.Attach();
             Game.RunOneFrame();
             VirtualPad.PumpEvents(Game);
+        }
+
+        // A disposed game (this one or another test's) shut OpenAL down but left the sound system
+        // marked as started, so the next game's sounds would not start it again.
+        static void MarkSoundStopped()
+        {
+            FieldInfo soundState = typeof(SoundEffect).GetField("_systemState", BindingFlags.NonPublic | BindingFlags.Static);
+            soundState.SetValue(null, Enum.ToObject(soundState.FieldType, 0));
         }
 
         static void ResetStatics(Assembly assembly)
@@ -85,11 +100,10 @@ namespace RecallSpace.Tests
             // MonoGame keeps the disposed game's GL context for the next game to delete after SDL
             // has closed the display (MonoGame issue 7353); a leaked context is fine in tests.
             ((List<IntPtr>)typeof(GraphicsDevice).GetField("_disposeContexts", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
-            // The disposed game shut OpenAL down but left the sound system marked as started, so
-            // the next game's sounds would not start it again.
-            FieldInfo soundState = typeof(SoundEffect).GetField("_systemState", BindingFlags.NonPublic | BindingFlags.Static);
-            soundState.SetValue(null, Enum.ToObject(soundState.FieldType, 0));
-            storage.Dispose();
+            MarkSoundStopped();
+            Guide.SetTrialModeForTests(true);
+            if (ownStorage)
+                storage.Dispose();
         }
     }
 }
