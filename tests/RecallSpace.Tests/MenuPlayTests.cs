@@ -169,6 +169,7 @@ namespace RecallSpace.Tests
                 levels.isPauseingEnabled = true;
                 game.Press(Buttons.Start);
                 Assert.True(Engine.IsPaused);
+                Assert.True(Engine.GamePadDevice.vibrationPaused);
                 Assert.Same(levels.MenuSystem.PauseScreen, levels.MenuSystem.ActiveScreen);
                 game.Press(Buttons.DPadDown);
                 game.Press(Buttons.A);
