@@ -28,6 +28,8 @@ namespace SynapseGaming.LightingSystem.Core
             if (state == null)
                 throw new InvalidOperationException("Render must be called between BeginFrameRendering and EndFrameRendering.");
             GraphicsDevice device = scene.Graphics.GraphicsDevice;
+            // The lit scene covers the whole frame, so nothing drawn before it stays behind.
+            device.Clear(Color.Black);
             device.BlendState = BlendState.Opaque;
             device.DepthStencilState = DepthStencilState.Default;
             device.RasterizerState = RasterizerState.CullCounterClockwise;
