@@ -3,6 +3,7 @@ using GameTemplateUpdated;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Media;
 using SynapseGaming.LightingSystem.Core;
 using ValdaLor;
 using Xunit;
@@ -135,5 +136,101 @@ namespace RecallSpace.Tests
                 Assert.Equal(1f, Vector3.Distance(before, player.currentGun.body.Position), 1);
             }
         }
+
+        [Fact]
+        public void APortalLeadsToAnotherLayoutMemoriesUnlockDeathRestartsTheLayoutAndTheGameIsWon()
+        {
+            using (RealGame game = Play(fullGame: true))
+            {
+                Player player = SceneEnv.player;
+                Assert.Equal("BSineWaves", MediaPlayer.Queue.ActiveSong.Name);
+
+                // Job 26: walking into the layout's portal; the gun spins, the ride, then the
+                // portal's layout with its own music, the pistol, a full clip and ten magazines.
+                MemoryTransport portal = SceneEnv.lstMemoryTransports.Find(t => t.sceneObject.Visibility != ObjectVisibility.None);
+                int tunnel = portal.MemoryTunnelNumber;
+                player.currentGun.body.Position = portal.body.Position + new Vector3(0, 0, 10);
+                player.rotation.Y = 0;
+                Hold(game, game.Pad.SetLeftStick, new Vector2(0, 1), 10);
+                Assert.True(SceneEnv.IsMemoryTransportHappened);
+                FramesUntil(game, () => game.GameState == "MemoryTransition", 60);
+                FramesUntil(game, () => game.GameState == "Run", 110);
+                game.Frames(2);
+                Assert.Equal(tunnel, SceneEnv.LayoutNumberSelected);
+                Assert.NotEqual(0, SceneEnv.LayoutNumberSelected);
+                Assert.Equal(SceneEnv.LayoutNumberSelected == 1 ? "CoverBlown" : "ChillEthereal", MediaPlayer.Queue.ActiveSong.Name);
+                Assert.Same(player.pistol, player.currentGun);
+                Assert.Equal(6, SceneEnv.NoOfBulletsFired);
+                Assert.Equal(10, player.pistol.totalmags);
+
+                // Job 27: 5,000 points unlock the first memory, with its banner and a checkpoint.
+                SceneEnv.GamePointsAchieved = 5000;
+                game.Frames(2);
+                Assert.True(SceneEnv.MemoryScrensUnlocked[0]);
+                Assert.False(SceneEnv.MemoryScrensUnlocked[1]);
+                Assert.True(SceneEnv.IsNewMemoryUnlocked);
+                Assert.Equal(5000, SceneEnv.CheckPointReachedScore);
+
+                // Job 13, in the full game: LB, LT, RB, RT, D-pad down and X held together show every memory.
+                Buttons[] cheat = { Buttons.LeftShoulder, Buttons.RightShoulder, Buttons.DPadDown, Buttons.X };
+                foreach (Buttons button in cheat)
+                    game.Pad.SetButton(button, true);
+                game.Pad.SetLeftTrigger(1);
+                game.Pad.SetRightTrigger(1);
+                game.Frames(4);
+                Assert.True(Array.TrueForAll(SceneEnv.MemoryScrensUnlocked, unlocked => unlocked));
+                foreach (Buttons button in cheat)
+                    game.Pad.SetButton(button, false);
+                game.Pad.SetLeftTrigger(0);
+                game.Pad.SetRightTrigger(0);
+                game.Frames(2);
+
+                // Job 28 and 30: dying shows "You Died?"; A restarts the same layout from the checkpoint.
+                int layout = SceneEnv.LayoutNumberSelected;
+                SceneEnv.GamePointsAchieved = 6000;
+                Player.Health = 0;
+                FramesUntil(game, () => game.GameState == "LevelEndScreen", 60);
+                Assert.Equal("You Died?", game["levelEndScreenText"]);
+                Assert.Equal(5000, SceneEnv.GamePointsAchieved);
+                game.Press(Buttons.A);
+                FramesUntil(game, () => game.GameState == "Run", 60);
+                Assert.Equal(layout, SceneEnv.LayoutNumberSelected);
+                Assert.Equal(100f, Player.Health);
+
+                // Jobs 29 and 30: 400,000 points win the game a second later; A returns to the start screen.
+                SceneEnv.GamePointsAchieved = 400000;
+                FramesUntil(game, () => game.GameState == "LevelEndScreen", 100000);
+                Assert.Equal("Congratulations!!!", game["levelEndScreenText"]);
+                game.Press(Buttons.A);
+                Assert.Equal("StartScreen", game.GameState);
+            }
+        }
+
+        void Dump()
+        {
+            o.WriteLine("== pos " + SceneEnv.player.currentGun.body.Position + " health " + Player.Health + " pts " + SceneEnv.GamePointsAchieved + " part " + SceneEnv.CurrentLayOutPartIndex);
+            foreach (var f in typeof(SceneEnv).GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+            {
+                var list = f.GetValue(null) as System.Collections.IList;
+                if (list == null || list is Array) continue;
+                var parts = new System.Collections.Generic.List<string>();
+                foreach (object it in list)
+                {
+                    if (it is SunburnObject sb && sb.sceneObject != null)
+                    { if (sb.sceneObject.Visibility != ObjectVisibility.None) parts.Add(Fmt(sb.body.Position)); }
+                    else if (it != null)
+                    {
+                        var bf = it.GetType().GetField("body");
+                        var stf = it.GetType().GetField("state");
+                        if (bf != null && bf.GetValue(it) is AnimationGO ag && ag.AnimationSceneObject != null && ag.AnimationSceneObject.Visibility != ObjectVisibility.None)
+                            parts.Add(Fmt(ag.position) + (stf != null ? ":" + stf.GetValue(it) : ""));
+                    }
+                }
+                if (parts.Count > 0) o.WriteLine("  " + f.Name + " [" + list.Count + "] " + string.Join(" ", parts));
+            }
+        }
+        static string Fmt(Vector3 v) { return "(" + v.X.ToString("0") + "," + v.Y.ToString("0") + "," + v.Z.ToString("0") + ")"; }
+        readonly Xunit.Abstractions.ITestOutputHelper o;
+        public PlayTests(Xunit.Abstractions.ITestOutputHelper o) { this.o = o; }
     }
 }

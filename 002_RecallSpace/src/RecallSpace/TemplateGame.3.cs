@@ -146,7 +146,7 @@ namespace RecallSpace
                                 // Level-based assets load only after all 24 sets of the second
                                 // group are in place, and this happens once, on the same update
                                 // that switches to Run.
-                                if (SceneEnv.IsSecondSetAssetsLoadingDone) { LevelBasedAssetsLoading(); levelManager.isPauseingEnabled = true; gameState = GamePlayState.Run; }
+                                if (SceneEnv.IsSecondSetAssetsLoadingDone) { LevelBasedAssetsLoading(); levelManager.isPauseingEnabled = true; gameState = GamePlayState.Run; SceneEnv.LevelRestartSceneHappened = false; }
                             }
                             // The first-person camera is forced on here, so the third-person
                             // branch below does not run from this state.
