@@ -206,6 +206,105 @@ namespace RecallSpace.Tests
             }
         }
 
+        static void Fire(RealGame game)
+        {
+            game.Pad.SetRightTrigger(1);
+            game.Frames(2);
+            game.Pad.SetRightTrigger(0);
+            game.Frames(2);
+        }
+
+        // The player is put 2.5 units short of a thing, facing it, and walks up to it.
+        static void WalkUpTo(RealGame game, Vector3 position)
+        {
+            SceneEnv.player.currentGun.body.Position = new Vector3(position.X, 0, position.Z + 2.5f);
+            SceneEnv.player.rotation.Y = 0;
+            Hold(game, game.Pad.SetLeftStick, new Vector2(0, 1), 10);
+        }
+
+        [Fact]
+        public void ShotsDestroyTheMachineAndABombAndTheirOrbsArePickedUp()
+        {
+            using (RealGame game = Play())
+            {
+                Player player = SceneEnv.player;
+                Vector3 stand = player.currentGun.body.Position;
+                Assert.Equal(100f, SceneEnv.OnePlatinumProtectMachine.Health);
+                Assert.False(SceneEnv.IsPlatinumOrbCollected);
+                // Where the gun's bullets fly as it is held.
+                Fire(game);
+                Bullet bullet = player.currentGun.lstbullet.Find(b => b.isActive);
+                Vector3 aim = bullet.body.Position, along = bullet.bulletRay.Direction;
+                game.Frames(100);
+
+                // Job 22: two hits of 10 on the platinum machine's head; it sinks and leaves a platinum orb.
+                PlatinumProtectMachine machine = SceneEnv.OnePlatinumProtectMachine;
+                machine.headPosition = aim + along * 12;
+                machine.Health = 20;
+                Fire(game);
+                game.Frames(10);
+                Assert.Equal(10f, machine.Health);
+                Assert.False(machine.IsDestroyed);
+                Fire(game);
+                game.Frames(10);
+                Assert.True(machine.IsDestroyed);
+                FramesUntil(game, () => SceneEnv.PlatinumOrb.sceneObject.Visibility != ObjectVisibility.None, 300);
+
+                // Job 21: the platinum orb is picked up by walking to it.
+                WalkUpTo(game, SceneEnv.PlatinumOrb.body.Position);
+                Assert.Equal(1, SceneEnv.NoOfPlatinumOrbsCollected);
+                Assert.Equal(ObjectVisibility.None, SceneEnv.PlatinumOrb.sceneObject.Visibility);
+
+                // Job 23: a shot hanging bomb bursts into score orbs.
+                player.currentGun.body.Position = stand;
+                player.rotation.Y = 0;
+                game.Frames(20);
+                DiffuseBomb bomb = SceneEnv.lstLaserDiffuseBombs.Find(b => b.sceneObject.Visibility != ObjectVisibility.None);
+                bomb.CollBox = new BoundingBox(aim + along * 16 - new Vector3(2), aim + along * 16 + new Vector3(2));
+                bomb.OnGroundPosition = bomb.body.Position = aim + along * 16;
+                bomb.IsItMovingDown = false;
+                bomb.NoOfChildOrbs = 1;
+                Fire(game);
+                game.Frames(12);
+                Assert.Equal(ObjectVisibility.None, bomb.sceneObject.Visibility);
+                FramesUntil(game, () => !SceneEnv.IsAnyTypeOfOrbToBeGenerated, 100);
+                game.Frames(60);
+
+                // Job 17: walking into a score orb: +100 for a golden one, +200 for a blue or green one.
+                SunburnObject orb = (SunburnObject)SceneEnv.lstGoldenOrbs.Find(b => b.sceneObject.Visibility != ObjectVisibility.None)
+                    ?? SceneEnv.lstBlueOrbs.Find(b => b.sceneObject.Visibility != ObjectVisibility.None)
+                    ?? SceneEnv.lstGreenOrbs.Find(b => b.sceneObject.Visibility != ObjectVisibility.None);
+                int points = SceneEnv.GamePointsAchieved;
+                WalkUpTo(game, orb.body.Position);
+                Assert.Equal(orb is GoldenOrb ? 100 : 200, SceneEnv.GamePointsAchieved - points);
+                Assert.Equal(ObjectVisibility.None, orb.sceneObject.Visibility);
+
+                // Job 20: a dark orb puts the lights out for 200 frames.
+                WalkUpTo(game, SceneEnv.lstDarkOrbs[0].body.Position);
+                Assert.True(SceneEnv.IsDarkOrbEffectToStart);
+                Assert.Equal(0f, SceneEnv.spotLightOfHero.Intensity);
+                Hold(game, game.Pad.SetLeftStick, new Vector2(0, -1), 30);
+                FramesUntil(game, () => !SceneEnv.IsDarkOrbEffectToStart, 210);
+                Assert.Equal(1.2f, SceneEnv.spotLightOfHero.Intensity);
+
+                // Job 18: below 75 health the health orbs come out; one gives 20.
+                Player.Health = 50;
+                game.Frames(2);
+                HealthOrb health = SceneEnv.lstHealthOrbs.FindLast(b => b.sceneObject.Visibility != ObjectVisibility.None);
+                WalkUpTo(game, health.body.Position);
+                // A bomb hanging over the part may fall on the player as it walks in (-10).
+                Assert.Equal(ObjectVisibility.None, health.sceneObject.Visibility);
+                Assert.Contains(Math.Round(Player.Health), new[] { 60.0, 70.0 });
+
+                // Job 19: with ten magazines or fewer left, a magazine adds five to the laser gun.
+                player.laserGun.totalmags = 10;
+                Magazine magazine = SceneEnv.lstMagazines.Find(b => b.sceneObject.Visibility != ObjectVisibility.None);
+                WalkUpTo(game, magazine.body.Position);
+                Assert.Equal(15, player.laserGun.totalmags);
+                Assert.Equal(ObjectVisibility.None, magazine.sceneObject.Visibility);
+            }
+        }
+
         void Dump()
         {
             o.WriteLine("== pos " + SceneEnv.player.currentGun.body.Position + " health " + Player.Health + " pts " + SceneEnv.GamePointsAchieved + " part " + SceneEnv.CurrentLayOutPartIndex);

@@ -211,8 +211,9 @@ namespace RecallSpace
             // this call.
             LoadEffect(SceneEnv.OnePlatinumProtectMachine.ppObject1.body.Model, ref SceneEnv.OnePlatinumProtectMachine.ppObject1.World, ref SceneEnv.OnePlatinumProtectMachine.ppObject1.sceneObject);
 
-            // Object visible
-            SceneEnv.OnePlatinumProtectMachine.ppObject1.sceneObject.Visibility = SynapseGaming.LightingSystem.Core.ObjectVisibility.RenderedAndCastShadows;
+            // Hidden until the layout spawns the machine in its place with full health; a visible
+            // base at the origin would count as a machine already there, with no health.
+            SceneEnv.OnePlatinumProtectMachine.ppObject1.sceneObject.Visibility = SynapseGaming.LightingSystem.Core.ObjectVisibility.None;
 
             //Load Model 2
             SceneEnv.OnePlatinumProtectMachine.ppObject2.body = new GameObject(ref platinum_fireball, Vector3.Zero, BoundingBoxTypes.Simple);
