@@ -1,0 +1,335 @@
+using System;
+using GameTemplateUpdated;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Media;
+using SynapseGaming.LightingSystem.Core;
+using ValdaLor;
+using Xunit;
+
+namespace RecallSpace.Tests
+{
+    /// <summary>
+    /// Playing a level of the real game with the pad: from Play Game through the loading fades and
+    /// the intro into the first layout.
+    /// </summary>
+    public class PlayTests
+    {
+        // The loading fades rise and fall 0.05 a frame for each of 48 asset sets; the tests start each
+        // fade at its top, so a set loads every frame or two. Frames run unthrottled.
+        static void FramesUntil(RealGame game, Func<bool> done, int max = 600)
+        {
+            for (int i = 0; i < max && !done(); i++)
+            {
+                if (game.GameState == "StartTransition" && !(bool)game["highestReached"])
+                {
+                    game["highestReached"] = true;
+                    game["bgLayerDepth"] = 0.05f;
+                }
+                game.Frames(1);
+            }
+            Assert.True(done());
+        }
+
+        /// <summary>Start screen, Play Game, the first loading, the intro skipped with A, the second
+        /// loading: the player stands in layout 0.</summary>
+        internal static RealGame Play(bool fullGame = false)
+        {
+            RealGame game = new RealGame();
+            if (fullGame)
+                Guide.SetTrialModeForTests(false);
+            game.Game.IsFixedTimeStep = false;
+            game.Frames(5);
+            game.Press(Buttons.A);
+            game.Frames(5);
+            game.Press(Buttons.A);
+            FramesUntil(game, () => game.GameState == "Run");
+            Assert.False(SceneEnv.LevelScriptSceneDone);
+            game.Frames(5);
+            game.Press(Buttons.A);
+            FramesUntil(game, () => game.GameState == "Run");
+            game.Frames(3);
+            return game;
+        }
+
+        static void Hold(RealGame game, Action<Vector2> stick, Vector2 value, int frames)
+        {
+            stick(value);
+            game.Frames(frames);
+            stick(Vector2.Zero);
+            game.Frames(2);
+        }
+
+        [Fact]
+        public void ThePlayerWalksTurnsLooksShootsReloadsAndDimsTheFlashlight()
+        {
+            using (RealGame game = Play())
+            {
+                Player player = SceneEnv.player;
+                Assert.True(SceneEnv.LevelScriptSceneDone);
+                Assert.Equal(0, SceneEnv.LayoutNumberSelected);
+                Assert.Same(player.laserGun, player.currentGun);
+
+                // Job 7: a quarter unit a frame forward, and no step out of the walkable boxes.
+                Vector3 start = player.currentGun.body.Position;
+                Hold(game, game.Pad.SetLeftStick, new Vector2(0, 1), 40);
+                Assert.Equal(-10f, player.currentGun.body.Position.Z - start.Z, 1);
+                player.currentGun.body.Position = start + new Vector3(0, 0, 80);
+                Hold(game, game.Pad.SetLeftStick, new Vector2(0, -1), 40);
+                float backmost = player.currentGun.body.Position.Z;
+                Assert.InRange(backmost, start.Z + 81, start.Z + 89);
+                Hold(game, game.Pad.SetLeftStick, new Vector2(0, -1), 10);
+                Assert.Equal(backmost, player.currentGun.body.Position.Z);
+
+                // Jobs 8 and 9: the right stick turns and pitches the gun; Invert Y turns the pitch round.
+                Hold(game, game.Pad.SetRightStick, new Vector2(1, 0), 20);
+                Assert.True(player.rotation.Y < -0.5f);
+                float pitch = player.rotation.X;
+                Hold(game, game.Pad.SetRightStick, new Vector2(0, 1), 20);
+                Assert.Equal(pitch + 0.2f, player.rotation.X, 3);
+                Engine.InvertY = true;
+                Hold(game, game.Pad.SetRightStick, new Vector2(0, 1), 10);
+                Assert.Equal(pitch + 0.1f, player.rotation.X, 3);
+                Engine.InvertY = false;
+
+                // Job 10: each pull of the right trigger fires one round.
+                for (int shot = 0; shot < 3; shot++)
+                {
+                    game.Pad.SetRightTrigger(1);
+                    game.Frames(2);
+                    game.Pad.SetRightTrigger(0);
+                    game.Frames(2);
+                }
+                Assert.Equal(27, SceneEnv.NoOfBulletsFired);
+                Assert.Contains(player.laserGun.lstbullet, b => b.isActive);
+
+                // Job 11: the last round of the clip starts the reload, which takes a magazine.
+                int magazines = player.laserGun.totalmags;
+                SceneEnv.NoOfBulletsFired = 1;
+                game.Pad.SetRightTrigger(1);
+                game.Frames(2);
+                game.Pad.SetRightTrigger(0);
+                FramesUntil(game, () => !SceneEnv.CanReloadGun && SceneEnv.NoOfBulletsFired == 30, 100000);
+                Assert.Equal(magazines - 1, player.laserGun.totalmags);
+
+                // Job 12: LB dims the flashlight, RB brightens it.
+                float light = SceneEnv.spotLightOfHero.Intensity;
+                game.Press(Buttons.LeftShoulder);
+                Assert.Equal(light - 0.1f, SceneEnv.spotLightOfHero.Intensity, 3);
+                game.Press(Buttons.RightShoulder);
+                game.Press(Buttons.RightShoulder);
+                Assert.Equal(light + 0.1f, SceneEnv.spotLightOfHero.Intensity, 3);
+
+                // Jobs 14 to 16: Y opens the memories, the pad pages them (0 is the first), Y closes.
+                game.Press(Buttons.Y);
+                Assert.Equal("ObjectiveScreen", game.GameState);
+                game.Press(Buttons.DPadLeft);
+                Assert.Equal(0, SceneEnv.MemoryScreenShowIndex);
+                game.Press(Buttons.DPadRight);
+                game.Press(Buttons.DPadRight);
+                Assert.Equal(2, SceneEnv.MemoryScreenShowIndex);
+                game.Press(Buttons.Y);
+                Assert.Equal("Run", game.GameState);
+                Vector3 before = player.currentGun.body.Position;
+                Hold(game, game.Pad.SetLeftStick, new Vector2(0, 1), 4);
+                Assert.Equal(1f, Vector3.Distance(before, player.currentGun.body.Position), 1);
+            }
+        }
+
+        [Fact]
+        public void APortalLeadsToAnotherLayoutMemoriesUnlockDeathRestartsTheLayoutAndTheGameIsWon()
+        {
+            using (RealGame game = Play(fullGame: true))
+            {
+                Player player = SceneEnv.player;
+                Assert.Equal("BSineWaves", MediaPlayer.Queue.ActiveSong.Name);
+
+                // Job 26: walking into the layout's portal; the gun spins, the ride, then the
+                // portal's layout with its own music, the pistol, a full clip and ten magazines.
+                MemoryTransport portal = SceneEnv.lstMemoryTransports.Find(t => t.sceneObject.Visibility != ObjectVisibility.None);
+                int tunnel = portal.MemoryTunnelNumber;
+                player.currentGun.body.Position = portal.body.Position + new Vector3(0, 0, 10);
+                player.rotation.Y = 0;
+                Hold(game, game.Pad.SetLeftStick, new Vector2(0, 1), 10);
+                Assert.True(SceneEnv.IsMemoryTransportHappened);
+                FramesUntil(game, () => game.GameState == "MemoryTransition", 60);
+                FramesUntil(game, () => game.GameState == "Run", 110);
+                game.Frames(2);
+                Assert.Equal(tunnel, SceneEnv.LayoutNumberSelected);
+                Assert.NotEqual(0, SceneEnv.LayoutNumberSelected);
+                Assert.Equal(SceneEnv.LayoutNumberSelected == 1 ? "CoverBlown" : "ChillEthereal", MediaPlayer.Queue.ActiveSong.Name);
+                Assert.Same(player.pistol, player.currentGun);
+                Assert.Equal(6, SceneEnv.NoOfBulletsFired);
+                Assert.Equal(10, player.pistol.totalmags);
+
+                // Job 27: 5,000 points unlock the first memory, with its banner and a checkpoint.
+                SceneEnv.GamePointsAchieved = 5000;
+                game.Frames(2);
+                Assert.True(SceneEnv.MemoryScrensUnlocked[0]);
+                Assert.False(SceneEnv.MemoryScrensUnlocked[1]);
+                Assert.True(SceneEnv.IsNewMemoryUnlocked);
+                Assert.Equal(5000, SceneEnv.CheckPointReachedScore);
+
+                // Job 13, in the full game: LB, LT, RB, RT, D-pad down and X held together show every memory.
+                Buttons[] cheat = { Buttons.LeftShoulder, Buttons.RightShoulder, Buttons.DPadDown, Buttons.X };
+                foreach (Buttons button in cheat)
+                    game.Pad.SetButton(button, true);
+                game.Pad.SetLeftTrigger(1);
+                game.Pad.SetRightTrigger(1);
+                game.Frames(4);
+                Assert.True(Array.TrueForAll(SceneEnv.MemoryScrensUnlocked, unlocked => unlocked));
+                foreach (Buttons button in cheat)
+                    game.Pad.SetButton(button, false);
+                game.Pad.SetLeftTrigger(0);
+                game.Pad.SetRightTrigger(0);
+                game.Frames(2);
+
+                // Job 28 and 30: dying shows "You Died?"; A restarts the same layout from the checkpoint.
+                int layout = SceneEnv.LayoutNumberSelected;
+                SceneEnv.GamePointsAchieved = 6000;
+                Player.Health = 0;
+                FramesUntil(game, () => game.GameState == "LevelEndScreen", 60);
+                Assert.Equal("You Died?", game["levelEndScreenText"]);
+                Assert.Equal(5000, SceneEnv.GamePointsAchieved);
+                game.Press(Buttons.A);
+                FramesUntil(game, () => game.GameState == "Run", 60);
+                Assert.Equal(layout, SceneEnv.LayoutNumberSelected);
+                Assert.Equal(100f, Player.Health);
+
+                // Jobs 29 and 30: 400,000 points win the game a second later; A returns to the start screen.
+                SceneEnv.GamePointsAchieved = 400000;
+                FramesUntil(game, () => game.GameState == "LevelEndScreen", 100000);
+                Assert.Equal("Congratulations!!!", game["levelEndScreenText"]);
+                game.Press(Buttons.A);
+                Assert.Equal("StartScreen", game.GameState);
+            }
+        }
+
+        static void Fire(RealGame game)
+        {
+            game.Pad.SetRightTrigger(1);
+            game.Frames(2);
+            game.Pad.SetRightTrigger(0);
+            game.Frames(2);
+        }
+
+        // The player is put 2.5 units short of a thing, facing it, and walks up to it.
+        static void WalkUpTo(RealGame game, Vector3 position)
+        {
+            SceneEnv.player.currentGun.body.Position = new Vector3(position.X, 0, position.Z + 2.5f);
+            SceneEnv.player.rotation.Y = 0;
+            Hold(game, game.Pad.SetLeftStick, new Vector2(0, 1), 10);
+        }
+
+        [Fact]
+        public void ShotsDestroyTheMachineAndABombAndTheirOrbsArePickedUp()
+        {
+            using (RealGame game = Play())
+            {
+                Player player = SceneEnv.player;
+                Vector3 stand = player.currentGun.body.Position;
+                Assert.Equal(100f, SceneEnv.OnePlatinumProtectMachine.Health);
+                Assert.False(SceneEnv.IsPlatinumOrbCollected);
+                // Where the gun's bullets fly as it is held.
+                Fire(game);
+                Bullet bullet = player.currentGun.lstbullet.Find(b => b.isActive);
+                Vector3 aim = bullet.body.Position, along = bullet.bulletRay.Direction;
+                game.Frames(100);
+
+                // Job 22: two hits of 10 on the platinum machine's head; it sinks and leaves a platinum orb.
+                PlatinumProtectMachine machine = SceneEnv.OnePlatinumProtectMachine;
+                machine.headPosition = aim + along * 12;
+                machine.Health = 20;
+                Fire(game);
+                game.Frames(10);
+                Assert.Equal(10f, machine.Health);
+                Assert.False(machine.IsDestroyed);
+                Fire(game);
+                game.Frames(10);
+                Assert.True(machine.IsDestroyed);
+                FramesUntil(game, () => SceneEnv.PlatinumOrb.sceneObject.Visibility != ObjectVisibility.None, 300);
+
+                // Job 21: the platinum orb is picked up by walking to it.
+                WalkUpTo(game, SceneEnv.PlatinumOrb.body.Position);
+                Assert.Equal(1, SceneEnv.NoOfPlatinumOrbsCollected);
+                Assert.Equal(ObjectVisibility.None, SceneEnv.PlatinumOrb.sceneObject.Visibility);
+
+                // Job 23: a shot hanging bomb bursts into score orbs.
+                player.currentGun.body.Position = stand;
+                player.rotation.Y = 0;
+                game.Frames(20);
+                DiffuseBomb bomb = SceneEnv.lstLaserDiffuseBombs.Find(b => b.sceneObject.Visibility != ObjectVisibility.None);
+                bomb.CollBox = new BoundingBox(aim + along * 16 - new Vector3(2), aim + along * 16 + new Vector3(2));
+                bomb.OnGroundPosition = bomb.body.Position = aim + along * 16;
+                bomb.IsItMovingDown = false;
+                bomb.NoOfChildOrbs = 1;
+                Fire(game);
+                game.Frames(12);
+                Assert.Equal(ObjectVisibility.None, bomb.sceneObject.Visibility);
+                FramesUntil(game, () => !SceneEnv.IsAnyTypeOfOrbToBeGenerated, 100);
+                game.Frames(60);
+
+                // Job 17: walking into a score orb: +100 for a golden one, +200 for a blue or green one.
+                SunburnObject orb = (SunburnObject)SceneEnv.lstGoldenOrbs.Find(b => b.sceneObject.Visibility != ObjectVisibility.None)
+                    ?? SceneEnv.lstBlueOrbs.Find(b => b.sceneObject.Visibility != ObjectVisibility.None)
+                    ?? SceneEnv.lstGreenOrbs.Find(b => b.sceneObject.Visibility != ObjectVisibility.None);
+                int points = SceneEnv.GamePointsAchieved;
+                WalkUpTo(game, orb.body.Position);
+                Assert.Equal(orb is GoldenOrb ? 100 : 200, SceneEnv.GamePointsAchieved - points);
+                Assert.Equal(ObjectVisibility.None, orb.sceneObject.Visibility);
+
+                // Job 20: a dark orb puts the lights out for 200 frames.
+                WalkUpTo(game, SceneEnv.lstDarkOrbs[0].body.Position);
+                Assert.True(SceneEnv.IsDarkOrbEffectToStart);
+                Assert.Equal(0f, SceneEnv.spotLightOfHero.Intensity);
+                Hold(game, game.Pad.SetLeftStick, new Vector2(0, -1), 30);
+                FramesUntil(game, () => !SceneEnv.IsDarkOrbEffectToStart, 210);
+                Assert.Equal(1.2f, SceneEnv.spotLightOfHero.Intensity);
+
+                // Job 18: below 75 health the health orbs come out; one gives 20.
+                Player.Health = 50;
+                game.Frames(2);
+                HealthOrb health = SceneEnv.lstHealthOrbs.FindLast(b => b.sceneObject.Visibility != ObjectVisibility.None);
+                WalkUpTo(game, health.body.Position);
+                // A bomb hanging over the part may fall on the player as it walks in (-10).
+                Assert.Equal(ObjectVisibility.None, health.sceneObject.Visibility);
+                Assert.Contains(Math.Round(Player.Health), new[] { 60.0, 70.0 });
+
+                // Job 19: with ten magazines or fewer left, a magazine adds five to the laser gun.
+                player.laserGun.totalmags = 10;
+                Magazine magazine = SceneEnv.lstMagazines.Find(b => b.sceneObject.Visibility != ObjectVisibility.None);
+                WalkUpTo(game, magazine.body.Position);
+                Assert.Equal(15, player.laserGun.totalmags);
+                Assert.Equal(ObjectVisibility.None, magazine.sceneObject.Visibility);
+            }
+        }
+
+        void Dump()
+        {
+            o.WriteLine("== pos " + SceneEnv.player.currentGun.body.Position + " health " + Player.Health + " pts " + SceneEnv.GamePointsAchieved + " part " + SceneEnv.CurrentLayOutPartIndex);
+            foreach (var f in typeof(SceneEnv).GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+            {
+                var list = f.GetValue(null) as System.Collections.IList;
+                if (list == null || list is Array) continue;
+                var parts = new System.Collections.Generic.List<string>();
+                foreach (object it in list)
+                {
+                    if (it is SunburnObject sb && sb.sceneObject != null)
+                    { if (sb.sceneObject.Visibility != ObjectVisibility.None) parts.Add(Fmt(sb.body.Position)); }
+                    else if (it != null)
+                    {
+                        var bf = it.GetType().GetField("body");
+                        var stf = it.GetType().GetField("state");
+                        if (bf != null && bf.GetValue(it) is AnimationGO ag && ag.AnimationSceneObject != null && ag.AnimationSceneObject.Visibility != ObjectVisibility.None)
+                            parts.Add(Fmt(ag.position) + (stf != null ? ":" + stf.GetValue(it) : ""));
+                    }
+                }
+                if (parts.Count > 0) o.WriteLine("  " + f.Name + " [" + list.Count + "] " + string.Join(" ", parts));
+            }
+        }
+        static string Fmt(Vector3 v) { return "(" + v.X.ToString("0") + "," + v.Y.ToString("0") + "," + v.Z.ToString("0") + ")"; }
+        readonly Xunit.Abstractions.ITestOutputHelper o;
+        public PlayTests(Xunit.Abstractions.ITestOutputHelper o) { this.o = o; }
+    }
+}
