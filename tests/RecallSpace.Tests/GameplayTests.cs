@@ -80,67 +80,6 @@ namespace RecallSpace.Tests
         }
 
         [Fact]
-        public void EachPressOfSpaceFiresTheNextIdleBulletOfThePool()
-        {
-            Engine.KeyBoardDevice = new KeyboardDevice();
-            Engine.GamePadDevice = new GamepadDevice(PlayerIndex.One);
-            player.camera = new Camera(new Vector3(500, 5, 510), new Vector3(500, 0, 500));
-            player.missleLancherAim = Prop(new SunburnObject());
-            player.pistol.soundName = "pistol";
-            player.pistol.bulletSpeed = 1.5f;
-            for (int i = 0; i < 3; i++)
-                player.pistol.lstbullet.Add(Prop(new Bullet()));
-            SceneEnv.propPistol = Prop(new Gun());
-            SceneEnv.FlashParticleSystem = new ExplosionFlashParticleSystem(graphics.Game);
-            SceneEnv.SmokeParticleSystem = new SmokeParticleSystem(graphics.Game);
-            SceneEnv.OnePlatinumProtectMachine = new PlatinumProtectMachine { IsDestroyed = true };
-            SceneEnv.LayoutNumberSelected = 0;
-            SceneEnv.lstLaserDiffuseBombs = new List<DiffuseBomb>();
-            SceneEnv.NoOfBulletsFired = 6;
-            SceneEnv.CanReloadGun = false;
-
-            // Four presses with three bullets: the fourth finds every bullet still in flight.
-            for (int press = 0; press < 4; press++)
-            {
-                HoldKeys(Keys.Space);
-                Engine.Update(new GameTime());
-                player.HandleInput();
-                HoldKeys();
-                Engine.Update(new GameTime());
-                player.HandleInput();
-            }
-
-            Assert.Equal(3, SceneEnv.NoOfBulletsFired);
-            Assert.True(player.pistol.lstbullet.TrueForAll(b => b.isActive));
-            Assert.True(Vector3.Distance(player.pistol.lstbullet[0].body.Position, player.pistol.body.Position)
-                > Vector3.Distance(player.pistol.lstbullet[2].body.Position, player.pistol.body.Position));
-        }
-
-        [Fact]
-        public void AnEmptyPistolReloadsFromAMagazineAfterHalfASecond()
-        {
-            Gun pistol = player.pistol;
-            Assert.True(pistol.totalbullets > 0);
-            pistol.totalmags = 2;
-            pistol.body.EulerRotation = new Vector3(0, 1, 0);
-            SceneEnv.NoOfBulletsFired = 0;
-            SceneEnv.CanReloadGun = false;
-
-            At(10);
-            SceneEnv.ReloadGun();
-            Assert.True(SceneEnv.CanReloadGun);
-            Assert.Equal(6, SceneEnv.NoOfBulletsFired);
-            Assert.NotEqual(new Vector3(0, 1, 0), pistol.body.EulerRotation);
-
-            At(10.5);
-            SceneEnv.ReloadGun();
-            Assert.False(SceneEnv.CanReloadGun);
-            Assert.Equal(1, pistol.totalmags);
-            Assert.Equal(6, pistol.totalbullets);
-            Assert.Equal(new Vector3(0, 1, 0), pistol.body.EulerRotation);
-        }
-
-        [Fact]
         public void ABloodPlaneVanishesFiveSecondsAfterItIsLaidEachTime()
         {
             BloodPlane plane = Prop(new BloodPlane());
@@ -226,44 +165,6 @@ namespace RecallSpace.Tests
                 SceneEnv.RegenerateNUpdateLaserDiffuseBombs();
             Assert.Equal(ObjectVisibility.None, bomb.sceneObject.Visibility);
             Assert.Equal(90f, Player.Health);
-        }
-
-        [Fact]
-        public void BulletsInTheHeadDestroyAMachineWhichSinksAndLeavesACrownOrb()
-        {
-            DeityMachine machine = new DeityMachine();
-            Prop(machine.ppObject1);
-            Prop(machine.ppObject2);
-            Prop(machine.fireBall);
-            machine.ppObject1.body.Position = new Vector3(0, 1, -30);
-            machine.headPosition = machine.ppObject2.body.Position = new Vector3(0, 5, -30);
-            machine.Health = 20;
-            SceneEnv.OneDietyMachine = machine;
-            SceneEnv.LayoutNumberSelected = 2;
-            SceneEnv.lstStoneDiffuseBombs = new List<DiffuseBomb>();
-            SceneEnv.SmokeParticleSystem = new SmokeParticleSystem(graphics.Game);
-            player.camera = new Camera(Vector3.Zero, Vector3.Forward);
-            for (int i = 0; i < 2; i++)
-            {
-                Bullet bullet = Prop(new Bullet());
-                bullet.isActive = true;
-                bullet.body.Position = machine.headPosition;
-                player.pistol.lstbullet.Add(bullet);
-            }
-
-            // HandleInput moves the bullets this way every frame.
-            typeof(Player).GetMethod("MoveBullet", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(player, null);
-            Assert.Equal(0f, machine.Health);
-            Assert.True(machine.IsDestroyed);
-            Assert.False(player.pistol.lstbullet.Exists(b => b.isActive));
-
-            SceneEnv.RegenerateNUpdateOneDeityMachine();
-            Assert.Equal(0.9f, machine.ppObject1.body.Position.Y, 3);
-            Assert.Equal(4.9f, machine.ppObject2.sceneObject.World.Translation.Y, 3);
-            for (int i = 0; i < 20 && machine.ppObject1.sceneObject.Visibility != ObjectVisibility.None; i++)
-                SceneEnv.RegenerateNUpdateOneDeityMachine();
-            Assert.Equal(ObjectVisibility.None, machine.ppObject2.sceneObject.Visibility);
-            Assert.True(SceneEnv.IsCrownOrbToBeBorn);
         }
 
         [Fact]

@@ -223,7 +223,7 @@ namespace RecallSpace.Tests
         }
 
         [Fact]
-        public void ShotsDestroyTheMachineAndABombAndTheirOrbsArePickedUp()
+        public void ShotsDestroyTheMachineABombAndAnAlienAndOrbsArePickedUpByWalkingToThem()
         {
             using (RealGame game = Play())
             {
@@ -268,7 +268,7 @@ namespace RecallSpace.Tests
                 game.Frames(12);
                 Assert.Equal(ObjectVisibility.None, bomb.sceneObject.Visibility);
                 FramesUntil(game, () => !SceneEnv.IsAnyTypeOfOrbToBeGenerated, 100);
-                game.Frames(60);
+                game.Frames(30);
 
                 // Job 17: walking into a score orb: +100 for a golden one, +200 for a blue or green one.
                 SunburnObject orb = (SunburnObject)SceneEnv.lstGoldenOrbs.Find(b => b.sceneObject.Visibility != ObjectVisibility.None)
@@ -302,34 +302,37 @@ namespace RecallSpace.Tests
                 WalkUpTo(game, magazine.body.Position);
                 Assert.Equal(15, player.laserGun.totalmags);
                 Assert.Equal(ObjectVisibility.None, magazine.sceneObject.Visibility);
-            }
-        }
 
-        void Dump()
-        {
-            o.WriteLine("== pos " + SceneEnv.player.currentGun.body.Position + " health " + Player.Health + " pts " + SceneEnv.GamePointsAchieved + " part " + SceneEnv.CurrentLayOutPartIndex);
-            foreach (var f in typeof(SceneEnv).GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
-            {
-                var list = f.GetValue(null) as System.Collections.IList;
-                if (list == null || list is Array) continue;
-                var parts = new System.Collections.Generic.List<string>();
-                foreach (object it in list)
+                // Job 25: an alien walking up on the line of fire dies at the second hit, for 300 points;
+                // one within reach drains the player's health.
+                player.currentGun.body.Position = stand;
+                player.rotation.Y = 0;
+                game.Frames(20);
+                Alien alien = SceneEnv.lstAliens[0], other = SceneEnv.lstAliens[1];
+                foreach (Alien a in new[] { alien, other })
                 {
-                    if (it is SunburnObject sb && sb.sceneObject != null)
-                    { if (sb.sceneObject.Visibility != ObjectVisibility.None) parts.Add(Fmt(sb.body.Position)); }
-                    else if (it != null)
-                    {
-                        var bf = it.GetType().GetField("body");
-                        var stf = it.GetType().GetField("state");
-                        if (bf != null && bf.GetValue(it) is AnimationGO ag && ag.AnimationSceneObject != null && ag.AnimationSceneObject.Visibility != ObjectVisibility.None)
-                            parts.Add(Fmt(ag.position) + (stf != null ? ":" + stf.GetValue(it) : ""));
-                    }
+                    a.IsAlive = a.IsFreedUp = true;
+                    a.IsHidingInRoof = false;
+                    a.Health = 100;
+                    a.state = AlienState.Walk;
+                    a.body.AnimationSceneObject.Visibility = ObjectVisibility.Rendered;
                 }
-                if (parts.Count > 0) o.WriteLine("  " + f.Name + " [" + list.Count + "] " + string.Join(" ", parts));
+                alien.body.position = new Vector3(aim.X, 0, aim.Z) + new Vector3(along.X, 0, along.Z) * 12;
+                other.body.position = stand + new Vector3(30, 0, 0);
+                points = SceneEnv.GamePointsAchieved;
+                Fire(game);
+                game.Frames(8);
+                Assert.Equal(50f, alien.Health);
+                FramesUntil(game, () => alien.state == AlienState.Walk, 100);
+                Fire(game);
+                FramesUntil(game, () => alien.Health <= 0, 30);
+                Assert.Equal(300, SceneEnv.GamePointsAchieved - points);
+                other.body.position = stand + new Vector3(0, 0, -4);
+                float before = Player.Health;
+                game.Frames(30);
+                Assert.Equal(AlienState.Attack, other.state);
+                Assert.True(Player.Health < before - 3);
             }
         }
-        static string Fmt(Vector3 v) { return "(" + v.X.ToString("0") + "," + v.Y.ToString("0") + "," + v.Z.ToString("0") + ")"; }
-        readonly Xunit.Abstractions.ITestOutputHelper o;
-        public PlayTests(Xunit.Abstractions.ITestOutputHelper o) { this.o = o; }
     }
 }

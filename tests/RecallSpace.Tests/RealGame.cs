@@ -23,6 +23,7 @@ namespace RecallSpace.Tests
 
         public RealGame()
         {
+            ForgetDisposedGames();
             ResetStatics(typeof(TemplateGame).Assembly);
             Guide.SetTrialModeForTests(true);
             Game = new TemplateGame();
@@ -82,6 +83,15 @@ namespace RecallSpace.Tests
             MediaPlayer.Stop();
             Pad.Dispose();
             Game.Dispose();
+            ForgetDisposedGames();
+            // The next test, real game or not, starts from the game's first static values.
+            ResetStatics(typeof(TemplateGame).Assembly);
+            storage.Dispose();
+        }
+
+        // Also run before a game starts, for the games other tests have disposed.
+        static void ForgetDisposedGames()
+        {
             // MonoGame keeps the disposed game's GL context for the next game to delete after SDL
             // has closed the display (MonoGame issue 7353); a leaked context is fine in tests.
             ((List<IntPtr>)typeof(GraphicsDevice).GetField("_disposeContexts", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
@@ -89,7 +99,6 @@ namespace RecallSpace.Tests
             // the next game's sounds would not start it again.
             FieldInfo soundState = typeof(SoundEffect).GetField("_systemState", BindingFlags.NonPublic | BindingFlags.Static);
             soundState.SetValue(null, Enum.ToObject(soundState.FieldType, 0));
-            storage.Dispose();
         }
     }
 }

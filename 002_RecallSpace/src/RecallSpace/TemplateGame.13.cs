@@ -432,8 +432,8 @@ namespace RecallSpace
                 // Visibility is set after this call, because LoadEffect may replace sceneObject.
                 LoadEffect(sampleBlueOrb.body.Model, ref sampleBlueOrb.World, ref sampleBlueOrb.sceneObject);
 
-                // Object visible
-                sampleBlueOrb.sceneObject.Visibility = SynapseGaming.LightingSystem.Core.ObjectVisibility.RenderedAndCastShadows;
+                // Hidden until a shot bomb gives it birth; only a hidden orb counts as free.
+                sampleBlueOrb.sceneObject.Visibility = SynapseGaming.LightingSystem.Core.ObjectVisibility.None;
 
                 // Each call adds twenty more orbs.
                 SceneEnv.lstBlueOrbs.Add(sampleBlueOrb);
@@ -464,8 +464,8 @@ namespace RecallSpace
                 // The world matrix is built before this call, and visibility is set after it.
                 LoadEffect(sampleGreenOrb.body.Model, ref sampleGreenOrb.World, ref sampleGreenOrb.sceneObject);
 
-                // Object visible
-                sampleGreenOrb.sceneObject.Visibility = SynapseGaming.LightingSystem.Core.ObjectVisibility.RenderedAndCastShadows;
+                // Hidden until a shot bomb gives it birth; only a hidden orb counts as free.
+                sampleGreenOrb.sceneObject.Visibility = SynapseGaming.LightingSystem.Core.ObjectVisibility.None;
 
                 // Each call adds twenty more, with no clearing.
                 SceneEnv.lstGreenOrbs.Add(sampleGreenOrb);
