@@ -148,7 +148,8 @@ namespace RecallSpace.Tests
                 // Job 26: walking into the layout's portal; the gun spins, the ride, then the
                 // portal's layout with its own music, the pistol, a full clip and ten magazines.
                 MemoryTransport portal = SceneEnv.lstMemoryTransports.Find(t => t.sceneObject.Visibility != ObjectVisibility.None);
-                int tunnel = portal.MemoryTunnelNumber;
+                // The ride leads to layout 1 (the portal picks 1 or 2 at random).
+                int tunnel = portal.MemoryTunnelNumber = 1;
                 player.currentGun.body.Position = portal.body.Position + new Vector3(0, 0, 10);
                 player.rotation.Y = 0;
                 Hold(game, game.Pad.SetLeftStick, new Vector2(0, 1), 10);
@@ -157,11 +158,26 @@ namespace RecallSpace.Tests
                 FramesUntil(game, () => game.GameState == "Run", 110);
                 game.Frames(2);
                 Assert.Equal(tunnel, SceneEnv.LayoutNumberSelected);
-                Assert.NotEqual(0, SceneEnv.LayoutNumberSelected);
-                Assert.Equal(SceneEnv.LayoutNumberSelected == 1 ? "CoverBlown" : "ChillEthereal", MediaPlayer.Queue.ActiveSong.Name);
+                Assert.Equal("CoverBlown", MediaPlayer.Queue.ActiveSong.Name);
                 Assert.Same(player.pistol, player.currentGun);
                 Assert.Equal(6, SceneEnv.NoOfBulletsFired);
                 Assert.Equal(10, player.pistol.totalmags);
+
+                // Job 24: hits of 10 open a pair of block eyes (here one at 20 health), for 300 points.
+                Fire(game);
+                Bullet bullet = player.pistol.lstbullet.Find(b => b.isActive);
+                Vector3 eyeAt = bullet.body.Position + bullet.bulletRay.Direction * 8;
+                game.Frames(60);
+                int eye = SceneEnv.lstFullEyes.FindIndex(e => e.leftBlock.sceneObject.Visibility != ObjectVisibility.None && !e.IsDestroyed);
+                SceneEnv.FullEyeShootPositions[eye] = eyeAt;
+                SceneEnv.lstFullEyes[eye].Health = 20;
+                int points = SceneEnv.GamePointsAchieved;
+                Fire(game);
+                game.Frames(8);
+                Assert.Equal(10f, SceneEnv.lstFullEyes[eye].Health);
+                Fire(game);
+                FramesUntil(game, () => SceneEnv.GamePointsAchieved == points + 300, 300);
+                Assert.True(SceneEnv.lstFullEyes[eye].IsDestroyed);
 
                 // Job 27: 5,000 points unlock the first memory, with its banner and a checkpoint.
                 SceneEnv.GamePointsAchieved = 5000;
