@@ -80,6 +80,43 @@ namespace RecallSpace.Tests
         }
 
         [Fact]
+        public void EachPressOfSpaceFiresTheNextIdleBulletOfThePool()
+        {
+            Engine.KeyBoardDevice = new KeyboardDevice();
+            Engine.GamePadDevice = new GamepadDevice(PlayerIndex.One);
+            player.camera = new Camera(new Vector3(500, 5, 510), new Vector3(500, 0, 500));
+            player.missleLancherAim = Prop(new SunburnObject());
+            player.pistol.soundName = "pistol";
+            player.pistol.bulletSpeed = 1.5f;
+            for (int i = 0; i < 3; i++)
+                player.pistol.lstbullet.Add(Prop(new Bullet()));
+            SceneEnv.propPistol = Prop(new Gun());
+            SceneEnv.FlashParticleSystem = new ExplosionFlashParticleSystem(graphics.Game);
+            SceneEnv.SmokeParticleSystem = new SmokeParticleSystem(graphics.Game);
+            SceneEnv.OnePlatinumProtectMachine = new PlatinumProtectMachine { IsDestroyed = true };
+            SceneEnv.LayoutNumberSelected = 0;
+            SceneEnv.lstLaserDiffuseBombs = new List<DiffuseBomb>();
+            SceneEnv.NoOfBulletsFired = 6;
+            SceneEnv.CanReloadGun = false;
+
+            // Four presses with three bullets: the fourth finds every bullet still in flight.
+            for (int press = 0; press < 4; press++)
+            {
+                HoldKeys(Keys.Space);
+                Engine.Update(new GameTime());
+                player.HandleInput();
+                HoldKeys();
+                Engine.Update(new GameTime());
+                player.HandleInput();
+            }
+
+            Assert.Equal(3, SceneEnv.NoOfBulletsFired);
+            Assert.True(player.pistol.lstbullet.TrueForAll(b => b.isActive));
+            Assert.True(Vector3.Distance(player.pistol.lstbullet[0].body.Position, player.pistol.body.Position)
+                > Vector3.Distance(player.pistol.lstbullet[2].body.Position, player.pistol.body.Position));
+        }
+
+        [Fact]
         public void ABloodPlaneVanishesFiveSecondsAfterItIsLaidEachTime()
         {
             BloodPlane plane = Prop(new BloodPlane());
