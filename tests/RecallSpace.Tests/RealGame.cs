@@ -29,21 +29,13 @@ namespace RecallSpace.Tests
         {
             ownStorage = storage == null;
             this.storage = storage ?? new TempStorage();
+            ForgetDisposedGames();
             ResetStatics(typeof(TemplateGame).Assembly);
-            MarkSoundStopped();
             Guide.SetTrialModeForTests(true);
             Game = new TemplateGame();
             Pad = VirtualPad.Attach();
             Game.RunOneFrame();
             VirtualPad.PumpEvents(Game);
-        }
-
-        // A disposed game (this one or another test's) shut OpenAL down but left the sound system
-        // marked as started, so the next game's sounds would not start it again.
-        static void MarkSoundStopped()
-        {
-            FieldInfo soundState = typeof(SoundEffect).GetField("_systemState", BindingFlags.NonPublic | BindingFlags.Static);
-            soundState.SetValue(null, Enum.ToObject(soundState.FieldType, 0));
         }
 
         static void ResetStatics(Assembly assembly)
@@ -97,14 +89,24 @@ namespace RecallSpace.Tests
             MediaPlayer.Stop();
             Pad.Dispose();
             Game.Dispose();
-            // MonoGame keeps the disposed game's GL context for the next game to delete after SDL
-            // has closed the display (MonoGame issue 7353); a leaked context is fine in tests.
-            ((List<IntPtr>)typeof(GraphicsDevice).GetField("_disposeContexts", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
-            MarkSoundStopped();
+            ForgetDisposedGames();
+            // The next test, real game or not, starts from the game's first static values.
             ResetStatics(typeof(TemplateGame).Assembly);
             Guide.SetTrialModeForTests(true);
             if (ownStorage)
                 storage.Dispose();
+        }
+
+        // Also run before a game starts, for the games other tests have disposed.
+        static void ForgetDisposedGames()
+        {
+            // MonoGame keeps the disposed game's GL context for the next game to delete after SDL
+            // has closed the display (MonoGame issue 7353); a leaked context is fine in tests.
+            ((List<IntPtr>)typeof(GraphicsDevice).GetField("_disposeContexts", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+            // The disposed game shut OpenAL down but left the sound system marked as started, so
+            // the next game's sounds would not start it again.
+            FieldInfo soundState = typeof(SoundEffect).GetField("_systemState", BindingFlags.NonPublic | BindingFlags.Static);
+            soundState.SetValue(null, Enum.ToObject(soundState.FieldType, 0));
         }
     }
 }
