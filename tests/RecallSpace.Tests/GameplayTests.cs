@@ -205,49 +205,6 @@ namespace RecallSpace.Tests
         }
 
         [Fact]
-        public void ACropMachinePatrolsIsHurtByEachHitAndDiesAtTheFourth()
-        {
-            SgMotion.SkinnedModel model = new ContentManager(graphics.Game.Services, "")
-                .Load<SgMotion.SkinnedModel>("Content/Models/Recall/CropMac/cropmachine_animation_v001");
-            CropMachine machine = new CropMachine { player = player, body = new AnimationGO(model), state = CropMachineState.Walk, Health = 100 };
-            machine.body.BoundingBoxSize = new Vector3(2, 12, 2);
-            machine.FireBall = Prop(new SunburnObject());
-            machine.lastPosition = new Vector3(10, 0, 0);
-            machine.movingDirection = Vector3.UnitX;
-            machine.IsMovFromStartToLast = true;
-            SceneEnv.SmokeParticleSystem = new SmokeParticleSystem(graphics.Game);
-            Bullet bullet = Prop(new Bullet());
-            player.pistol.lstbullet.Add(bullet);
-            SceneEnv.GamePointsAchieved = 0;
-
-            for (int i = 0; i < 10; i++)
-                machine.Update();
-            Assert.Equal(2f, machine.body.position.X, 3);
-            Assert.Equal("Walk", machine.body.animationController.AnimationClip.Name);
-
-            for (int hit = 1; hit <= 4; hit++)
-            {
-                bullet.isActive = true;
-                bullet.body.Position = machine.body.position;
-                machine.Update();
-                Assert.False(bullet.isActive);
-                if (hit < 4)
-                {
-                    Assert.Equal(CropMachineState.Hurt, machine.state);
-                    for (int i = 0; i < 10; i++)
-                        machine.Update();
-                }
-            }
-            Assert.Equal(CropMachineState.Dead, machine.state);
-            for (int i = 0; i < 50; i++)
-                machine.Update();
-            Assert.Equal(CropMachineState.None, machine.state);
-            Assert.Equal("Die", machine.body.animationController.AnimationClip.Name);
-            Assert.Equal(ObjectVisibility.None, machine.body.AnimationSceneObject.Visibility);
-            Assert.Equal(300, SceneEnv.GamePointsAchieved);
-        }
-
-        [Fact]
         public void ThePlayerStepsOnlyIntoALayoutBoxInsideTheOuterBox()
         {
             SceneEnv.LayoutNumberSelected = 0;

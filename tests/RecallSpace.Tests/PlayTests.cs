@@ -147,17 +147,8 @@ namespace RecallSpace.Tests
 
                 // Job 26: walking into the layout's portal; the gun spins, the ride, then the
                 // portal's layout with its own music, the pistol, a full clip and ten magazines.
-                MemoryTransport portal = SceneEnv.lstMemoryTransports.Find(t => t.sceneObject.Visibility != ObjectVisibility.None);
                 // The ride leads to layout 1 (the portal picks 1 or 2 at random).
-                int tunnel = portal.MemoryTunnelNumber = 1;
-                player.currentGun.body.Position = portal.body.Position + new Vector3(0, 0, 10);
-                player.rotation.Y = 0;
-                Hold(game, game.Pad.SetLeftStick, new Vector2(0, 1), 10);
-                Assert.True(SceneEnv.IsMemoryTransportHappened);
-                FramesUntil(game, () => game.GameState == "MemoryTransition", 60);
-                FramesUntil(game, () => game.GameState == "Run", 110);
-                game.Frames(2);
-                Assert.Equal(tunnel, SceneEnv.LayoutNumberSelected);
+                RideTo(game, 1);
                 Assert.Equal("CoverBlown", MediaPlayer.Queue.ActiveSong.Name);
                 Assert.Same(player.pistol, player.currentGun);
                 Assert.Equal(6, SceneEnv.NoOfBulletsFired);
@@ -348,6 +339,126 @@ namespace RecallSpace.Tests
                 game.Frames(30);
                 Assert.Equal(AlienState.Attack, other.state);
                 Assert.True(Player.Health < before - 3);
+            }
+        }
+
+        // The ground 12 units along the line of fire, from where a first shot flies.
+        static Vector3 Ahead(RealGame game)
+        {
+            Fire(game);
+            Bullet bullet = SceneEnv.player.currentGun.lstbullet.Find(b => b.isActive);
+            Vector3 ahead = bullet.body.Position + bullet.bulletRay.Direction * 12;
+            game.Frames(100);
+            return new Vector3(ahead.X, 0, ahead.Z);
+        }
+
+        // Job 26: walking into the layout's portal, set to lead to the given layout; the gun spins,
+        // the ride, then play goes on in that layout.
+        static void RideTo(RealGame game, int tunnel)
+        {
+            MemoryTransport portal = SceneEnv.lstMemoryTransports.Find(t => t.sceneObject.Visibility != ObjectVisibility.None);
+            portal.MemoryTunnelNumber = tunnel;
+            SceneEnv.player.currentGun.body.Position = portal.body.Position + new Vector3(0, 0, 9);
+            SceneEnv.player.rotation.Y = 0;
+            Hold(game, game.Pad.SetLeftStick, new Vector2(0, 1), 8);
+            Assert.True(SceneEnv.IsMemoryTransportHappened);
+            FramesUntil(game, () => game.GameState == "MemoryTransition", 60);
+            FramesUntil(game, () => game.GameState == "Run", 110);
+            game.Frames(2);
+            Assert.Equal(tunnel, SceneEnv.LayoutNumberSelected);
+        }
+
+        // Other enemies of the layout may walk into the line of fire: shots go on until one hits.
+        static void HitUntil(RealGame game, Func<bool> hit)
+        {
+            for (int shot = 0; shot < 4 && !hit(); shot++)
+            {
+                Fire(game);
+                for (int frame = 0; frame < 20 && !hit(); frame++)
+                    game.Frames(1);
+            }
+            Assert.True(hit());
+        }
+
+        [Fact]
+        public void EachOtherKindOfEnemyDiesToItsHitsForThreeHundredPointsAndHurtsThePlayer()
+        {
+            using (RealGame game = Play())
+            {
+                Vector3 ahead = Ahead(game);
+
+                // Layout 0: a crop machine on the line of fire shoots a ball at the player (-10)
+                // and dies at the fourth hit of 30, for 300 points.
+                CropMachine machine = SceneEnv.lstCropMachines[0];
+                machine.body.position = machine.startPosition = machine.lastPosition = ahead;
+                machine.movingDirection = Vector3.Zero;
+                machine.Health = 100;
+                machine.state = CropMachineState.Walk;
+                machine.body.AnimationSceneObject.Visibility = ObjectVisibility.Rendered;
+                Player.Health = 100;
+                FramesUntil(game, () => Player.Health == 90, 60);
+                for (int hit = 1; hit <= 4; hit++)
+                {
+                    HitUntil(game, () => machine.Health == 100 - 30 * hit);
+                    game.Frames(12);
+                }
+                int points = SceneEnv.GamePointsAchieved;
+                FramesUntil(game, () => machine.state == CropMachineState.None, 60);
+                Assert.Equal(points + 300, SceneEnv.GamePointsAchieved);
+
+                // Layout 1, through a portal: a fort zombie walking up dies at the second hit, for 300 points.
+                RideTo(game, 1);
+                ahead = Ahead(game);
+                FortZombie fort = SceneEnv.lstFortZombies[0];
+                fort.ReGenerateThisFortZombie();
+                fort.IsFreedUp = true;
+                fort.IsHidingInRoof = false;
+                fort.state = FortZombieState.Walk;
+                fort.body.AnimationSceneObject.Visibility = ObjectVisibility.Rendered;
+                fort.body.position = ahead;
+                HitUntil(game, () => fort.Health == 50);
+                FramesUntil(game, () => fort.state == FortZombieState.Walk, 100);
+                points = SceneEnv.GamePointsAchieved;
+                HitUntil(game, () => fort.Health <= 0);
+                Assert.Equal(points + 300, SceneEnv.GamePointsAchieved);
+
+                // Layout 2: a stone zombie dies the same way; a carnict (with the box its spawner
+                // gives it) wakes within 25, bites from 15 and dies at the fourth hit of 30.
+                RideTo(game, 2);
+                ahead = Ahead(game);
+                StoneZombie stone = SceneEnv.lstStoneZombies[0];
+                stone.ReGenerateThisStoneZombie();
+                stone.IsFreedUp = true;
+                stone.IsHidingInRoof = false;
+                stone.state = StoneZombieState.Walk;
+                stone.body.AnimationSceneObject.Visibility = ObjectVisibility.Rendered;
+                stone.body.position = ahead;
+                HitUntil(game, () => stone.Health == 50);
+                FramesUntil(game, () => stone.state == StoneZombieState.Walk, 100);
+                points = SceneEnv.GamePointsAchieved;
+                HitUntil(game, () => stone.Health <= 0);
+                Assert.Equal(points + 300, SceneEnv.GamePointsAchieved);
+
+                Carnict carnict = SceneEnv.lstCarnicts[0];
+                carnict.IsAlive = true;
+                carnict.Health = 100;
+                carnict.body.bbPosOffset = SceneEnv.CarnictBBOffset;
+                carnict.body.bbSize = SceneEnv.CarnictBBSize;
+                Vector3 gun = SceneEnv.player.currentGun.body.Position;
+                carnict.body.position = carnict.startPosition = carnict.lastPosition = Vector3.Lerp(new Vector3(gun.X, 0, gun.Z), ahead, 0.7f);
+                carnict.state = CarnictState.Sleep;
+                Player.Health = 100;
+                SceneEnv.NoOfBulletsFired = 6;
+                FramesUntil(game, () => carnict.state == CarnictState.Attack, 10);
+                game.Frames(5);
+                Assert.True(Player.Health < 96);
+                for (int hit = 1; hit <= 4; hit++)
+                {
+                    points = SceneEnv.GamePointsAchieved;
+                    HitUntil(game, () => carnict.Health == 100 - 30 * hit);
+                }
+                FramesUntil(game, () => carnict.state == CarnictState.None, 20);
+                Assert.Equal(points + 300, SceneEnv.GamePointsAchieved);
             }
         }
     }
