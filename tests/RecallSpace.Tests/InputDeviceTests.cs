@@ -11,7 +11,7 @@ namespace RecallSpace.Tests
     public class InputDeviceTests : IDisposable
     {
         // MonoGame's keyboard reads the keys its window reported; with no window the test reports them.
-        static void HoldKeys(params Keys[] keys)
+        internal static void HoldKeys(params Keys[] keys)
         {
             typeof(Keyboard).GetMethod("SetKeys", BindingFlags.NonPublic | BindingFlags.Static)
                 .Invoke(null, new object[] { new List<Keys>(keys) });

@@ -461,5 +461,36 @@ namespace RecallSpace.Tests
                 Assert.Equal(points + 300, SceneEnv.GamePointsAchieved);
             }
         }
+    
+
+        static void Key(RealGame game, Keys key, int frames)
+        {
+            InputDeviceTests.HoldKeys(key);
+            game.Frames(frames);
+            InputDeviceTests.HoldKeys();
+            game.Frames(2);
+        }
+
+        [Fact]
+        public void InPlaySpaceShootsUpAndDownLookAndOOpensTheMemories()
+        {
+            using (RealGame game = Play())
+            {
+                Player player = SceneEnv.player;
+                Key(game, Keys.Space, 2);
+                Assert.Equal(29, SceneEnv.NoOfBulletsFired);
+
+                float pitch = player.rotation.X;
+                Key(game, Keys.Up, 20);
+                Assert.Equal(pitch + 0.2f, player.rotation.X, 3);
+                Key(game, Keys.Down, 10);
+                Assert.Equal(pitch + 0.1f, player.rotation.X, 3);
+
+                Key(game, Keys.O, 2);
+                Assert.Equal("ObjectiveScreen", game.GameState);
+                game.Press(Buttons.Y);
+                Assert.Equal("Run", game.GameState);
+            }
+        }
     }
 }
