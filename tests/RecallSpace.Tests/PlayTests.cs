@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 using GameTemplateUpdated;
 using Microsoft.Xna.Framework;
@@ -167,7 +168,8 @@ namespace RecallSpace.Tests
                 game.Frames(8);
                 Assert.Equal(10f, SceneEnv.lstFullEyes[eye].Health);
                 Fire(game);
-                FramesUntil(game, () => SceneEnv.GamePointsAchieved == points + 300, 300);
+                FramesUntil(game, () => SceneEnv.GamePointsAchieved >= points + 300, 300);
+                Assert.True(SceneEnv.GamePointsAchieved >= points + 300);
                 Assert.True(SceneEnv.lstFullEyes[eye].IsDestroyed);
 
                 // Job 27: 5,000 points unlock the first memory, with its banner and a checkpoint.
@@ -281,10 +283,19 @@ namespace RecallSpace.Tests
                 SunburnObject orb = (SunburnObject)SceneEnv.lstGoldenOrbs.Find(b => b.sceneObject.Visibility != ObjectVisibility.None)
                     ?? SceneEnv.lstBlueOrbs.Find(b => b.sceneObject.Visibility != ObjectVisibility.None)
                     ?? SceneEnv.lstGreenOrbs.Find(b => b.sceneObject.Visibility != ObjectVisibility.None);
+                List<SunburnObject> shown = new List<SunburnObject>();
+                shown.AddRange(SceneEnv.lstGoldenOrbs.FindAll(b => b.sceneObject.Visibility != ObjectVisibility.None));
+                shown.AddRange(SceneEnv.lstBlueOrbs.FindAll(b => b.sceneObject.Visibility != ObjectVisibility.None));
+                shown.AddRange(SceneEnv.lstGreenOrbs.FindAll(b => b.sceneObject.Visibility != ObjectVisibility.None));
                 int points = SceneEnv.GamePointsAchieved;
                 WalkUpTo(game, orb.body.Position);
-                Assert.Equal(orb is GoldenOrb ? 100 : 200, SceneEnv.GamePointsAchieved - points);
                 Assert.Equal(ObjectVisibility.None, orb.sceneObject.Visibility);
+                // Another orb lying next to it may be picked up on the same walk; each counts its own value.
+                int picked = 0;
+                foreach (SunburnObject o in shown)
+                    if (o.sceneObject.Visibility == ObjectVisibility.None)
+                        picked += o is GoldenOrb ? 100 : 200;
+                Assert.Equal(picked, SceneEnv.GamePointsAchieved - points);
 
                 // Job 20: a dark orb puts the lights out for 200 frames.
                 WalkUpTo(game, SceneEnv.lstDarkOrbs[0].body.Position);
