@@ -23,6 +23,10 @@ namespace ValdaLor
         public Song mBackgroundMusic3;
         //set in the settings menu: whether effects play at all
         public static bool EffectsOn = true;
+        //set in the settings menu: the volume of the XACT category the effect cues are in
+        private const string EffectsCategory = "Default";
+        private static float effectsVolume = 1f;
+        private static AudioEngine effectsEngine;
 
         public Song BackGroundSound1
         {
@@ -41,8 +45,13 @@ namespace ValdaLor
         /// </summary>
         public static float EffectsVolume
         {
-            get { return SoundEffect.MasterVolume; }
-            set { SoundEffect.MasterVolume = value; }
+            get { return effectsVolume; }
+            set
+            {
+                effectsVolume = value;
+                if (effectsEngine != null)
+                    effectsEngine.GetCategory(EffectsCategory).SetVolume(value);
+            }
         }
         /// <summary>
         /// Whether a background song starts over when it ends.
@@ -60,6 +69,8 @@ namespace ValdaLor
             audioEngine = new AudioEngine("Content/Audio/RecallSpace.xgs");
             waveBank = new WaveBank(audioEngine, "Content/Audio/Wave Bank.xwb");
             soundBank = new SoundBank(audioEngine, "Content/Audio/Sound Bank.xsb");
+            effectsEngine = audioEngine;
+            EffectsVolume = effectsVolume;
         }
 
         public void PlaySound()

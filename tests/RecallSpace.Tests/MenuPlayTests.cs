@@ -3,6 +3,7 @@ using System.IO;
 using System.Reflection;
 using GameTemplateUpdated;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -117,6 +118,16 @@ namespace RecallSpace.Tests
                 game.Press(Buttons.DPadDown);
                 game.Press(Buttons.DPadLeft);
                 Assert.Equal(0.9f, Sound.EffectsVolume, 3);
+                // The volume reaches the effect cues' XACT category, also while a cue is held playing.
+                Sound.EffectsOn = true;
+                Engine.GameSound.PlaySound();
+                Engine.GameSound.PauseSound();
+                game.Press(Buttons.DPadLeft);
+                game.Press(Buttons.DPadLeft);
+                game.Press(Buttons.DPadRight);
+                Assert.Equal(0.8f, Sound.EffectsVolume, 3);
+                AudioEngine audio = (AudioEngine)typeof(Sound).GetField("audioEngine", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Engine.GameSound);
+                Assert.Equal(0.8f, ((float[])typeof(AudioCategory).GetField("_volume", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(audio.GetCategory("Default")))[0], 3);
                 game.Press(Buttons.DPadDown);
                 game.Press(Buttons.DPadRight);
                 Assert.True(Engine.InvertY);
