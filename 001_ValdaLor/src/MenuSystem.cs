@@ -99,8 +99,12 @@ namespace ValdaLor
 
             if (trigger == TriggerStates.Select || trigger == TriggerStates.Start)
             {
+                //How to Play leads on to the page whose back target the game set to it
+                MenuScreen page = screen == HowToPlayScreen ? menuScreens.Find(other => other.PreviousScreen == screen) : null;
                 if (item != null)
                     Choose(item);
+                else if (page != null)
+                    GoTo(page, screen);
                 else if (screen.NextScreen != null)
                     GoTo(screen.NextScreen, screen);
                 else if (screen.PreviousScreen != null)

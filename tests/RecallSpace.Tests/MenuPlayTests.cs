@@ -97,6 +97,11 @@ namespace RecallSpace.Tests
                 Assert.Same(menus.MenuScreens[2], menus.ActiveScreen);
                 game.Press(Buttons.A);
                 Assert.Same(menus.HowToPlayScreen, menus.ActiveScreen);
+                // A ("next") leads to the second page, B back to How to Play, and B again to Options.
+                game.Press(Buttons.A);
+                Assert.Same(menus.MenuScreens[9], menus.ActiveScreen);
+                game.Press(Buttons.B);
+                Assert.Same(menus.HowToPlayScreen, menus.ActiveScreen);
                 game.Press(Buttons.B);
                 game.Press(Buttons.DPadDown);
                 game.Press(Buttons.A);
