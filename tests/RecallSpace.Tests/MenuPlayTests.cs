@@ -21,14 +21,6 @@ namespace RecallSpace.Tests
         static LevelManager Levels(RealGame game) { return (LevelManager)game["levelManager"]; }
         static MenuSystem Menus(RealGame game) { return Levels(game).MenuSystem; }
 
-        // Frames follow each other without waiting for the clock.
-        static RealGame Start(TempStorage storage)
-        {
-            RealGame game = new RealGame(storage);
-            game.Game.IsFixedTimeStep = false;
-            return game;
-        }
-
         static string HighScoreFile(TempStorage storage)
         {
             return Path.Combine(storage.Root, "SavedGames", "Recall", "highscores.lst");
@@ -54,7 +46,7 @@ namespace RecallSpace.Tests
         public void BackOnTheStartScreenAsksToQuitAndYesEndsTheTrialGameUnsaved()
         {
             using (TempStorage storage = new TempStorage())
-            using (RealGame game = Start(storage))
+            using (RealGame game = new RealGame(storage))
             {
                 bool exiting = false;
                 game.Game.Exiting += (sender, args) => exiting = true;
@@ -86,7 +78,7 @@ namespace RecallSpace.Tests
         [Fact]
         public void TheMainMenuLeadsToOptionsSettingsCreditsHallOfFameAndUnlock()
         {
-            using (RealGame game = Start(null))
+            using (RealGame game = new RealGame())
             {
                 MenuSystem menus = Menus(game);
                 ToTheMainMenu(game);
@@ -171,7 +163,7 @@ namespace RecallSpace.Tests
         [Fact]
         public void PlayGamePausesResumesAndBackToMenuReturnsToTheCheckpoint()
         {
-            using (RealGame game = Start(null))
+            using (RealGame game = new RealGame())
             {
                 LevelManager levels = Levels(game);
                 ToTheMainMenu(game);
@@ -223,7 +215,7 @@ namespace RecallSpace.Tests
         [Fact]
         public void InTheTrialWipeoutIsLockedAndTheFullGameUnlocksIt()
         {
-            using (RealGame game = Start(null))
+            using (RealGame game = new RealGame())
             {
                 LevelManager levels = Levels(game);
                 ToTheMainMenu(game);
@@ -248,7 +240,7 @@ namespace RecallSpace.Tests
         [Fact]
         public void AboveElevenThousandPointsTheTrialEndsAtTheStartScreenOncePerReset()
         {
-            using (RealGame game = Start(null))
+            using (RealGame game = new RealGame())
             {
                 ToTheMainMenu(game);
                 game.Press(Buttons.A);
@@ -273,7 +265,7 @@ namespace RecallSpace.Tests
         [Fact]
         public void ThePadThatPressesFirstIsThePlayersAndLosingItPauses()
         {
-            using (RealGame game = Start(null))
+            using (RealGame game = new RealGame())
             using (VirtualPad second = VirtualPad.Attach())
             {
                 game.Frames(5);
@@ -301,7 +293,7 @@ namespace RecallSpace.Tests
         {
             using (TempStorage storage = new TempStorage())
             {
-                using (RealGame game = Start(storage))
+                using (RealGame game = new RealGame(storage))
                 {
                     Guide.SetTrialModeForTests(false);
                     game.Frames(5);
@@ -322,7 +314,7 @@ namespace RecallSpace.Tests
                     game.Press(Buttons.A);
                     Assert.True(File.Exists(HighScoreFile(storage)));
                 }
-                using (RealGame game = Start(storage))
+                using (RealGame game = new RealGame(storage))
                 {
                     ToTheMainMenu(game);
                     // As the first level load does.

@@ -18,7 +18,7 @@ namespace RecallSpace.Tests
     public class PlayTests
     {
         // The loading fades rise and fall 0.05 a frame for each of 48 asset sets; the tests start each
-        // fade at its top, so a set loads every frame or two. Frames run unthrottled.
+        // fade at its top, so a set loads every frame or two.
         static void FramesUntil(RealGame game, Func<bool> done, int max = 600)
         {
             for (int i = 0; i < max && !done(); i++)
@@ -40,7 +40,6 @@ namespace RecallSpace.Tests
             RealGame game = new RealGame();
             if (fullGame)
                 Guide.SetTrialModeForTests(false);
-            game.Game.IsFixedTimeStep = false;
             game.Frames(5);
             game.Press(Buttons.A);
             game.Frames(5);
@@ -52,6 +51,29 @@ namespace RecallSpace.Tests
             FramesUntil(game, () => game.GameState == "Run");
             game.Frames(3);
             return game;
+        }
+
+        // For the parts of a test that are not about them, the enemies that hide in the roofs and
+        // drop on the player are put out of play, as the game does when a level ends, and no more
+        // are born in this part of the layout.
+        static void WithoutEnemies()
+        {
+            foreach (Alien alien in SceneEnv.lstAliens)
+            {
+                alien.IsAlive = false;
+                alien.body.AnimationSceneObject.Visibility = ObjectVisibility.None;
+            }
+            foreach (FortZombie zombie in SceneEnv.lstFortZombies)
+            {
+                zombie.IsAlive = false;
+                zombie.body.AnimationSceneObject.Visibility = ObjectVisibility.None;
+            }
+            foreach (StoneZombie zombie in SceneEnv.lstStoneZombies)
+            {
+                zombie.IsAlive = false;
+                zombie.body.AnimationSceneObject.Visibility = ObjectVisibility.None;
+            }
+            SceneEnv.AliensBornPerLayoutNumber = 2;
         }
 
         static void Hold(RealGame game, Action<Vector2> stick, Vector2 value, int frames)
@@ -150,6 +172,7 @@ namespace RecallSpace.Tests
                 // portal's layout with its own music, the pistol, a full clip and ten magazines.
                 // The ride leads to layout 1 (the portal picks 1 or 2 at random).
                 RideTo(game, 1);
+                WithoutEnemies();
                 Assert.Equal("CoverBlown", MediaPlayer.Queue.ActiveSong.Name);
                 Assert.Same(player.pistol, player.currentGun);
                 Assert.Equal(6, SceneEnv.NoOfBulletsFired);
@@ -236,6 +259,7 @@ namespace RecallSpace.Tests
         {
             using (RealGame game = Play())
             {
+                WithoutEnemies();
                 Player player = SceneEnv.player;
                 Vector3 stand = player.currentGun.body.Position;
                 Assert.Equal(100f, SceneEnv.OnePlatinumProtectMachine.Health);
@@ -271,7 +295,7 @@ namespace RecallSpace.Tests
                 DiffuseBomb bomb = SceneEnv.lstLaserDiffuseBombs.Find(b => b.sceneObject.Visibility != ObjectVisibility.None);
                 bomb.CollBox = new BoundingBox(aim + along * 16 - new Vector3(2), aim + along * 16 + new Vector3(2));
                 bomb.OnGroundPosition = bomb.body.Position = aim + along * 16;
-                bomb.IsItMovingDown = false;
+                bomb.IsItMovingDown = bomb.IsItMovingInCat = false;
                 bomb.NoOfChildOrbs = 1;
                 Fire(game);
                 game.Frames(12);
@@ -306,6 +330,7 @@ namespace RecallSpace.Tests
                 Assert.Equal(1.2f, SceneEnv.spotLightOfHero.Intensity);
 
                 // Job 18: below 75 health the health orbs come out; one gives 20.
+                WithoutEnemies();
                 Player.Health = 50;
                 game.Frames(2);
                 HealthOrb health = SceneEnv.lstHealthOrbs.FindLast(b => b.sceneObject.Visibility != ObjectVisibility.None);
@@ -396,6 +421,7 @@ namespace RecallSpace.Tests
         {
             using (RealGame game = Play())
             {
+                WithoutEnemies();
                 Vector3 ahead = Ahead(game);
 
                 // Layout 0: a crop machine on the line of fire shoots a ball at the player (-10)
@@ -419,6 +445,7 @@ namespace RecallSpace.Tests
 
                 // Layout 1, through a portal: a fort zombie walking up dies at the second hit, for 300 points.
                 RideTo(game, 1);
+                WithoutEnemies();
                 ahead = Ahead(game);
                 FortZombie fort = SceneEnv.lstFortZombies[0];
                 fort.ReGenerateThisFortZombie();
@@ -436,6 +463,7 @@ namespace RecallSpace.Tests
                 // Layout 2: a stone zombie dies the same way; a carnict (with the box its spawner
                 // gives it) wakes within 25, bites from 15 and dies at the fourth hit of 30.
                 RideTo(game, 2);
+                WithoutEnemies();
                 ahead = Ahead(game);
                 StoneZombie stone = SceneEnv.lstStoneZombies[0];
                 stone.ReGenerateThisStoneZombie();

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Reflection;
+using System.Threading;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
@@ -12,8 +14,9 @@ namespace RecallSpace.Tests
 {
     /// <summary>
     /// The real TemplateGame, as Program starts it, with the virtual pad attached, driven frame by
-    /// frame (RunOneFrame and Tick; Game.Run must not be called in a test process). The game keeps
-    /// its state in static fields, so they are set back to their first values before each game.
+    /// frame (RunOneFrame and Tick; Game.Run must not be called in a test process) on a clock of
+    /// its own, so that a frame does the same on every run and machine. The game keeps its state
+    /// in static fields, so they are set back to their first values before each game.
     /// </summary>
     public sealed class RealGame : IDisposable
     {
@@ -34,8 +37,24 @@ namespace RecallSpace.Tests
             Guide.SetTrialModeForTests(true);
             Game = new TemplateGame();
             Pad = VirtualPad.Attach();
+            // The game's clock counts frames: its timer never runs, and each frame is given one
+            // step of TargetElapsedTime (1/60 s) to update, however long the machine takes.
+            typeof(Microsoft.Xna.Framework.Game).GetMethod("DoInitialize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Game, null);
+            GameField("_initialized").SetValue(Game, true);
+            GameField("_gameTimer").SetValue(Game, new Stopwatch());
+            Step();
             Game.RunOneFrame();
             VirtualPad.PumpEvents(Game);
+        }
+
+        static FieldInfo GameField(string name)
+        {
+            return typeof(Microsoft.Xna.Framework.Game).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+        }
+
+        void Step()
+        {
+            GameField("_accumulatedElapsedTime").SetValue(Game, Game.TargetElapsedTime);
         }
 
         static void ResetStatics(Assembly assembly)
@@ -57,7 +76,10 @@ namespace RecallSpace.Tests
         {
             for (int i = 0; i < count; i++)
             {
+                Step();
                 Game.Tick();
+                // The game's loader thread, once started, is done before the next frame.
+                ((Thread)this["loadingContentThread"])?.Join();
                 VirtualPad.PumpEvents(Game);
             }
         }
