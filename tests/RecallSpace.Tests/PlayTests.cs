@@ -55,7 +55,7 @@ namespace RecallSpace.Tests
 
         // For the parts of a test that are not about them, the enemies that hide in the roofs and
         // drop on the player are put out of play, as the game does when a level ends, and no more
-        // are born in this part of the layout.
+        // are born in this part of the layout (before each frame, none in any part).
         static void WithoutEnemies()
         {
             foreach (Alien alien in SceneEnv.lstAliens)
@@ -172,7 +172,7 @@ namespace RecallSpace.Tests
                 // portal's layout with its own music, the pistol, a full clip and ten magazines.
                 // The ride leads to layout 1 (the portal picks 1 or 2 at random).
                 RideTo(game, 1);
-                WithoutEnemies();
+                game.BeforeEachFrame = WithoutEnemies;
                 Assert.Equal("CoverBlown", MediaPlayer.Queue.ActiveSong.Name);
                 Assert.Same(player.pistol, player.currentGun);
                 Assert.Equal(6, SceneEnv.NoOfBulletsFired);
@@ -259,7 +259,7 @@ namespace RecallSpace.Tests
         {
             using (RealGame game = Play())
             {
-                WithoutEnemies();
+                game.BeforeEachFrame = WithoutEnemies;
                 Player player = SceneEnv.player;
                 Vector3 stand = player.currentGun.body.Position;
                 Assert.Equal(100f, SceneEnv.OnePlatinumProtectMachine.Health);
@@ -330,7 +330,6 @@ namespace RecallSpace.Tests
                 Assert.Equal(1.2f, SceneEnv.spotLightOfHero.Intensity);
 
                 // Job 18: below 75 health the health orbs come out; one gives 20.
-                WithoutEnemies();
                 Player.Health = 50;
                 game.Frames(2);
                 HealthOrb health = SceneEnv.lstHealthOrbs.FindLast(b => b.sceneObject.Visibility != ObjectVisibility.None);
@@ -348,6 +347,7 @@ namespace RecallSpace.Tests
 
                 // Job 25: an alien walking up on the line of fire dies at the second hit, for 300 points;
                 // one within reach drains the player's health.
+                game.BeforeEachFrame = null;
                 player.currentGun.body.Position = stand;
                 player.rotation.Y = 0;
                 game.Frames(20);

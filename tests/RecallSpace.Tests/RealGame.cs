@@ -24,6 +24,8 @@ namespace RecallSpace.Tests
         public readonly VirtualPad Pad;
         readonly TempStorage storage;
         readonly bool ownStorage;
+        /// <summary>Run before each frame, to hold a state that a test sets up.</summary>
+        public Action BeforeEachFrame;
 
         public RealGame() : this(null) { }
 
@@ -76,6 +78,7 @@ namespace RecallSpace.Tests
         {
             for (int i = 0; i < count; i++)
             {
+                BeforeEachFrame?.Invoke();
                 Step();
                 Game.Tick();
                 // The game's loader thread, once started, is done before the next frame.
