@@ -347,16 +347,16 @@ namespace RecallSpace.Tests
 
                 // Job 25: an alien walking up on the line of fire dies at the second hit, for 300 points;
                 // one within reach drains the player's health.
-                game.BeforeEachFrame = null;
                 player.currentGun.body.Position = stand;
                 player.rotation.Y = 0;
                 game.Frames(20);
+                game.BeforeEachFrame = null;
                 Alien alien = SceneEnv.lstAliens[0], other = SceneEnv.lstAliens[1];
                 foreach (Alien a in new[] { alien, other })
                 {
-                    a.IsAlive = a.IsFreedUp = true;
-                    a.IsHidingInRoof = false;
-                    a.Health = 100;
+                    a.ResetAllAlienParameters();
+                    a.IsAlive = true;
+                    a.moveUpEnemy = false;
                     a.state = AlienState.Walk;
                     a.body.AnimationSceneObject.Visibility = ObjectVisibility.Rendered;
                 }

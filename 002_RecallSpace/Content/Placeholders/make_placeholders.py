@@ -1,6 +1,6 @@
 #!/usr/bin/env python3
 # Writes the blank placeholder sources that Content.mgcb builds or copies: small flat-colour PNGs,
-# a short silent WAV for the songs, the XACT engine, wave bank and sound bank (one silent wave, one simple
+# the XACT engine, wave bank and sound bank (one silent wave, one simple
 # cue per name the game plays), and .xnb files for the stand-ins' own content types, in the layouts their
 # readers in stubs/XnaStandIns document. Run it again after a cue is added to CUES; the outputs are committed.
 import os, struct, zlib
@@ -30,14 +30,6 @@ def png(name, w, h, rgba):
     data = (b"\x89PNG\r\n\x1a\n" + chunk(b"IHDR", struct.pack(">IIBBBBB", w, h, 8, 6, 0, 0, 0))
             + chunk(b"IDAT", zlib.compress(raw, 9)) + chunk(b"IEND", b""))
     open(os.path.join(HERE, name), "wb").write(data)
-
-def wav(name, rate, channels, ms):
-    # 16-bit PCM silence; the songs' Vorbis encoder wants 44.1 kHz stereo.
-    block = 2 * channels
-    pcm = bytes(block * (rate * ms // 1000))
-    fmt = struct.pack("<HHIIHH", 1, channels, rate, rate * block, block, 16)
-    data = b"WAVE" + b"fmt " + struct.pack("<I", 16) + fmt + b"data" + struct.pack("<I", len(pcm)) + pcm
-    open(os.path.join(HERE, name), "wb").write(b"RIFF" + struct.pack("<I", len(data)) + data)
 
 def name64(s):
     return s.encode().ljust(64, b"\0")
@@ -115,7 +107,6 @@ if __name__ == "__main__":
     png("screen.png", 1, 1, (24, 28, 40, 255))           # full-screen menu backgrounds
     png("button.png", 128, 24, (70, 70, 80, 255))        # menu buttons
     png("button_sel.png", 128, 24, (150, 150, 170, 255)) # selected menu buttons
-    wav("silence.wav", 44100, 2, 20)
     os.makedirs(AUDIO, exist_ok=True)
     xgs(os.path.join(AUDIO, "RecallSpace.xgs"))
     xwb(os.path.join(AUDIO, "Wave Bank.xwb"), "Wave Bank")
