@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
+using System.Reflection;
 using System.Xml.Serialization;
 using Microsoft.Xna.Framework.Storage;
 using Microsoft.Xna.Framework;
@@ -329,10 +330,10 @@ namespace ValdaLor
         {
             try
             {
-                StorageContainer container = OpenContainer(device, "Recall");
                 // FileMode.Create truncates any existing file, so a failed serialize can leave it
                 // empty. Every exception is swallowed, so callers get no sign that the save
-                // failed.
+                // failed; the container is disposed either way.
+                using (StorageContainer container = OpenContainer(device, "Recall"))
                 using (Stream stream = container.OpenFile("highscores.lst", FileMode.Create))
                 {
                     // Convert the object to XML data and put it in the stream
@@ -341,7 +342,6 @@ namespace ValdaLor
                     // Close the file
                     stream.Close();
                 }
-                container.Dispose();
             }
             catch (Exception) { }
         }
@@ -372,8 +372,8 @@ namespace ValdaLor
             {
                 if (stream != null)
                     stream.Dispose();
+                container.Dispose();
             }
-            container.Dispose();
         }
 
 
@@ -411,11 +411,13 @@ namespace ValdaLor
             HighScoreData gh = (HighScoreData)GlobalVariablePool.GetValue("HighScoreData");
 
             lstRecords.Clear();
+            Dictionary<Record, int> slotOf = new Dictionary<Record, int>();
             for (int i = 0; i < gh.Count; i++) //for pulling the fame board names and scores into lstRecords
             {
                 if(gh.PlayerName[i] !=null)
                 {
                     Record record = new Record(gh.PlayerName[i], gh.Score[i], gh.Level[i],gh.level1[i],gh.level2[i]);
+                    slotOf[record] = i;
                     if (record.name == playerName) //update the existing record of this player
                     {
                         record.level = currentLevel;
@@ -440,6 +442,18 @@ namespace ValdaLor
             // The sort plus Reverse gives highest level first. List.Sort is not stable, so the
             // order among equal levels is not fixed.
             lstRecords.Reverse();
+
+            // Each player's other columns move with the record from its old slot; a new player's
+            // start empty. GlobalBestTime is kept per level, not per player.
+            foreach (FieldInfo column in typeof(HighScoreData).GetFields())
+            {
+                Array values = column.GetValue(gh) as Array;
+                if (values == null || column.Name == "GlobalBestTime")
+                    continue;
+                Array before = (Array)values.Clone();
+                for (int i = 0; i < lstRecords.Count && i < 5; i++)
+                    values.SetValue(slotOf.ContainsKey(lstRecords[i]) ? before.GetValue(slotOf[lstRecords[i]]) : null, i);
+            }
 
             //FeedBack TO HighScoreData :
             for (int i = 0; i < lstRecords.Count; i++)

@@ -63,8 +63,6 @@ namespace ValdaLor
     #region Constructor
     public ProfileScreen()
     {
-      // With no texture the screen still builds the default profile data; only the texture field
-      // stays unset.
       SetUp(null);
     }
     public ProfileScreen(GameScreen parent)
@@ -79,6 +77,7 @@ namespace ValdaLor
     }
     private void SetUp(Texture2D profileTexture)
     {
+      texture = profileTexture;
       //If no Profilefilename is available, we create a default save game data Player1.
       if (!File.Exists(profileFileName))
       {
@@ -310,13 +309,12 @@ namespace ValdaLor
     public static void UpdateProfileData(string playerName, int levelIndex, DifficultyLevel difficulty)
     {
       ProfileData data = (ProfileData)GlobalVariablePool.GetValue("ProfileData");
-      // Unlike the overload above, Score is not appended here, so after a new player Score is
-      // shorter than PlayerName and the index lookups in GetCurrentLevelScore can run past its
-      // end.
+      // A new player starts with a score of 0, so Score stays parallel to PlayerName.
       if (!data.PlayerName.Contains(playerName))
       {
         data.PlayerName.Add(playerName);
         data.Achievement.Add(levelIndex);
+        data.Score.Add(0);
         data.DifficultyLevel.Add((int)difficulty);
       }
       else
@@ -357,8 +355,8 @@ namespace ValdaLor
       // below is cleared either way, so a failed save is not retried.
       try
       {
-        // Opens a storage container for Profiles.
-        StorageContainer container = OpenContainer(device, "CityCondemned");
+        // Opens a storage container for Profiles, disposed when done or when the write fails.
+        using (StorageContainer container = OpenContainer(device, "CityCondemned"))
         // Writes a Profiles file.
         using (Stream stream = container.OpenFile("Profiles.lst", FileMode.Create))
         {
@@ -366,9 +364,6 @@ namespace ValdaLor
           serializer.Serialize(stream, (ProfileData)GlobalVariablePool.GetValue("ProfileData"));
           stream.Close();
         }
-
-        // Disposes the Storage container when done.
-        container.Dispose();
       }
       catch (Exception)
       {
@@ -393,17 +388,24 @@ namespace ValdaLor
       // Reads the profiles file if exists.
       if (container.FileExists("Profiles.lst"))
       {
-        // An exception here escapes before container.Dispose and before loadProfileRequest is
-        // cleared.
-        using (Stream stream = container.OpenFile("Profiles.lst", FileMode.Open))
+        try
         {
-          // Load the contents of the document and return them.
-          XmlSerializer serializer = new XmlSerializer(typeof(ProfileData));
-          // The loaded value also goes into the static field, and the static field is what this
-          // method returns.
-          data = (ProfileData)serializer.Deserialize(stream);
-          GlobalVariablePool.SetValue("ProfileData", data);
-          stream.Close();
+          using (Stream stream = container.OpenFile("Profiles.lst", FileMode.Open))
+          {
+            // Load the contents of the document and return them.
+            XmlSerializer serializer = new XmlSerializer(typeof(ProfileData));
+            // The loaded value also goes into the static field, and the static field is what this
+            // method returns.
+            data = (ProfileData)serializer.Deserialize(stream);
+            GlobalVariablePool.SetValue("ProfileData", data);
+            stream.Close();
+          }
+        }
+        catch (InvalidOperationException)
+        {
+          // An unreadable file leaves the current profile in place, and the container is still
+          // disposed and the request cleared below.
+          data = (ProfileData)GlobalVariablePool.GetValue("ProfileData");
         }
 
         // Disposes the Storage container when done.

@@ -34,11 +34,15 @@ namespace RecallSpace.Tests
             new HighScores(5, storage.Device());
             for (int i = 1; i <= 5; i++)
                 HighScores.SaveHighScore("P" + i, i, i * 100, 0, 0);
+            for (int i = 0; i < 5; i++)
+                Table().GameThemes[i] = Table().PlayerName[i];
             HighScores.SaveHighScore("P1", 9, 900, 3, 4);
 
             Assert.Equal(new[] { "P1 900 9", "P5 500 5", "P4 400 4", "P3 300 3", "P2 200 2" }, Table().ToArray());
             Assert.Equal(3, Table().level1[0]);
             Assert.Equal(4, Table().level2[0]);
+            // The player's other columns moved with the ranking.
+            Assert.Equal(Table().PlayerName, Table().GameThemes);
         }
 
         [Fact]

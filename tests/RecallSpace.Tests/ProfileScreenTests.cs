@@ -15,6 +15,7 @@ namespace RecallSpace.Tests
         {
             new ProfileScreen();
             new HighScores(5, null);
+            ProfileScreen.UpdateProfileData("Dan", 1, DifficultyLevel.Easy);
             ProfileScreen.UpdateProfileData("Bob", 2, 500, DifficultyLevel.Easy);
             ProfileScreen.EditProfile("Bob", "Carl");
             ProfileScreen.SaveProfile(storage.Device());
@@ -23,7 +24,8 @@ namespace RecallSpace.Tests
 
             ProfileData loaded = ProfileScreen.LoadProfile(storage.Device());
 
-            Assert.Equal(new[] { "Player1", "Carl" }, loaded.PlayerName);
+            Assert.Equal(new[] { "Player1", "Dan", "Carl" }, loaded.PlayerName);
+            Assert.Equal(0, ProfileScreen.GetCurrentLevelScore("Dan"));
             Assert.Equal(500, ProfileScreen.GetCurrentLevelScore("Carl"));
             Assert.Equal(2, ProfileScreen.GetCurrentAchievement("Carl"));
         }
