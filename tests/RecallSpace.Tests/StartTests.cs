@@ -15,6 +15,8 @@ namespace RecallSpace.Tests
                 Assert.Equal("StartScreen", game.GameState);
                 Assert.NotNull(game["menuFont"]);
                 Assert.NotNull(Engine.GameSound);
+                // The screen is the size that the game's layout is drawn for.
+                Assert.Equal(game["fullScreenRect"], Engine.GraphicsDevice.Viewport.Bounds);
 
                 game.Press(Buttons.A);
                 game.Frames(5);

@@ -458,14 +458,14 @@ namespace RecallSpace
         }
 
         /// <summary>
-        /// Each call lowers a running motor by 0.1. For example, a motor at 1.0 fades to about zero
-        /// over 10 calls, since float steps may not land exactly on zero.
+        /// Each call lowers a running motor by 0.1, down to zero; a motor at 1.0 stops after about
+        /// 10 calls.
         /// </summary>
         void UpdateVibration()
         {
             if (Engine.GamePadDevice.leftMotor > 0.0f)
             {
-                Engine.GamePadDevice.leftMotor -= 0.1f;
+                Engine.GamePadDevice.leftMotor = MathHelper.Max(0.0f, Engine.GamePadDevice.leftMotor - 0.1f);
                 Engine.GamePadDevice.SetVibration(Engine.GamePadDevice.leftMotor, Engine.GamePadDevice.rightMotor);
             }
             else
@@ -480,7 +480,7 @@ namespace RecallSpace
 
             if (Engine.GamePadDevice.rightMotor > 0.0f)
             {
-                Engine.GamePadDevice.rightMotor -= 0.1f;
+                Engine.GamePadDevice.rightMotor = MathHelper.Max(0.0f, Engine.GamePadDevice.rightMotor - 0.1f);
                 Engine.GamePadDevice.SetVibration(Engine.GamePadDevice.leftMotor, Engine.GamePadDevice.rightMotor);
             }
             else
@@ -650,7 +650,7 @@ namespace RecallSpace
             Matrix world = Matrix.CreateRotationY(MathHelper.ToRadians(rotation.Y))
             * Matrix.CreateScale(g.Scale) * Matrix.CreateTranslation(posOffset);
 
-            
+                GameTemplateUpdated.SceneEnv.prevPropPosition = GameTemplateUpdated.SceneEnv.currentPropPosition;
                 foreach (ModelMesh mesh in g.Model.Meshes)
                 {
                   
@@ -662,9 +662,6 @@ namespace RecallSpace
                         effect.View = camera.ViewMatrix;
                         effect.Projection = camera.ProjectionMatrix;
 
-                        // With several effects per mesh, the previous position ends up holding the
-                        // last effect but one, not the previous frame's position.
-                        GameTemplateUpdated.SceneEnv.prevPropPosition = GameTemplateUpdated.SceneEnv.currentPropPosition;
                         GameTemplateUpdated.SceneEnv.currentPropPosition = effect.World.Translation;
                     }
                     mesh.Draw();
@@ -684,7 +681,7 @@ namespace RecallSpace
             * Matrix.CreateScale(g.body.Scale) * Matrix.CreateTranslation(posOffset);
 
             
-            
+                GameTemplateUpdated.SceneEnv.prevPropPosition = GameTemplateUpdated.SceneEnv.currentPropPosition;
                 foreach (ModelMesh mesh in g.body.Model.Meshes)
                 {
                    
@@ -696,7 +693,6 @@ namespace RecallSpace
                         effect.View = camera.ViewMatrix;
                         effect.Projection = camera.ProjectionMatrix;
 
-                        GameTemplateUpdated.SceneEnv.prevPropPosition = GameTemplateUpdated.SceneEnv.currentPropPosition;
                         GameTemplateUpdated.SceneEnv.currentPropPosition = effect.World.Translation;
                     }
                     mesh.Draw();

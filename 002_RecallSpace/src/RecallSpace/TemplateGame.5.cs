@@ -20,6 +20,7 @@ namespace RecallSpace
 			// makes the translation exactly posOffset.
 			Matrix worldMatrix = Matrix.CreateRotationZ(rotation.Z) * Matrix.CreateRotationX(rotation.X) * Matrix.CreateRotationY(rotation.Y) * Matrix.CreateScale(g.body.Scale) * Matrix.CreateTranslation(posOffset);
 
+			GameTemplateUpdated.SceneEnv.prevPropPosition = GameTemplateUpdated.SceneEnv.currentPropPosition;
 			foreach (ModelMesh mesh in g.body.Model.Meshes)
 			{
 				// foreach casts each effect, so a mesh with a non-BasicEffect throws
@@ -30,7 +31,6 @@ namespace RecallSpace
 					effect.View = camera.ViewMatrix;
 					effect.Projection = camera.ProjectionMatrix;
 
-					GameTemplateUpdated.SceneEnv.prevPropPosition = GameTemplateUpdated.SceneEnv.currentPropPosition;
 					GameTemplateUpdated.SceneEnv.currentPropPosition = effect.World.Translation;
 				}
 				mesh.Draw();

@@ -112,9 +112,9 @@ namespace RecallSpace
                             // unlock clears that flag.
                             if (SceneEnv.IsNewMemoryUnlocked)
                             {
-                                newMemoryUnlockedCounter++;
                                 if (SceneEnv.IsNewMemroyUnlockTexDisplayed == false)
                                 {
+                                    newMemoryUnlockedCounter++;
                                     Engine.SpriteBatch.Draw(SceneEnv.NewMemoryUnlockTex, NewMemoryUnlcokTexRect, Color.White);
                                     // The counter starts at 1 after the increment above, so the
                                     // first multiple of 200 reached is 200 itself.

@@ -302,10 +302,9 @@ namespace RecallSpace
                 Player.lstMachineItem[Player.selectedGunItem].isSelected = true;
             }
 
-            // The A button reacts once per press, but the A key reacts on every frame it is held
-            // down.
+            // The A button and the A key each buy once per press.
             if (Engine.GamePadDevice.WasButtonPressed(Buttons.A) ||
-                Engine.KeyBoardDevice.IsKeyDown(Keys.A))
+                Engine.KeyBoardDevice.WasKeyPressed(Keys.A))
             {
                 //buying
                 switch (Player.selectedGunItem)

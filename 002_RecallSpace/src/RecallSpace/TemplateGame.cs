@@ -165,11 +165,10 @@ namespace RecallSpace
             // Use the GamerServicesComponent for using Xbox 360 Live
             Components.Add(new GamerServicesComponent(this));
 
-            // The back buffer asks for 800x600, while many screen rectangles in this class assume
-            // a 1280x720 layout (for example fullScreenRect), so those positions are not scaled to
-            // this size.
-            graphics.PreferredBackBufferWidth = 800;
-            graphics.PreferredBackBufferHeight = 600;
+            // The back buffer matches the 1280x720 layout that the screen rectangles in this class
+            // use (for example fullScreenRect).
+            graphics.PreferredBackBufferWidth = 1280;
+            graphics.PreferredBackBufferHeight = 720;
             graphics.PreferMultiSampling = false;
             // With vertical sync off, frame time is not capped to the display refresh.
             graphics.SynchronizeWithVerticalRetrace = false;
@@ -411,7 +410,7 @@ namespace RecallSpace
 
             // Load Textures
 
-            loadingTextPos = new Vector2((Engine.GraphicsDevice.Viewport.Width / 3), (Engine.GraphicsDevice.Viewport.Width / 4));
+            loadingTextPos = new Vector2((Engine.GraphicsDevice.Viewport.Width / 3), (Engine.GraphicsDevice.Viewport.Height / 4));
 
             loadingTex = Engine.Content.Load<Texture2D>("Content/loading8");
             // This rectangle matches the actual viewport, unlike the fixed 1280x720 rectangle used
