@@ -28,10 +28,16 @@ namespace Elderel.AlviZo.Data
 
 			try
 			{
-				// Any exception is swallowed, and the caller then receives an empty string.
+				// A failure is shown as the error page; an empty string means no list is free.
 				val = RecallProc.Execute(this.DbConnection,Info.UserID.ToString(),Info.RoleID.ToString(),type).ToString().Trim();
 			}
-			catch{}
+			catch
+			{
+				ErrorPageException ah = new ErrorPageException();
+				ah.ErrorTitle = "取回访列表失败";
+				ah.ErrorBody = "取回访列表失败";
+				throw ah;
+			}
 
 			return val;
 		}

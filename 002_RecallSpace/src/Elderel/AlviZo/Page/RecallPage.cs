@@ -52,8 +52,8 @@ namespace Elderel.AlviZo.Page
 				throw ah;
 			}
 
-			// GetRecall returns an empty string when it fails, so the redirect can still happen
-			// with an empty RL.
+			// GetRecall returns an empty string when no list is free, and the redirect then
+			// happens with an empty RL; a failure raises the error page.
 			string s = ((RecallPageDataSet)Source).GetRecall(type);
 			
 			// Any other type value gets no redirect, and the page falls through.
