@@ -65,6 +65,20 @@ namespace Elderel.Tests
 		}
 
 		[Fact]
+		public void QueuedCallMarkedDealtIsSavedOnItsOwnDetailRow()
+		{
+			using (Db db = OpenCalls())
+			using (XmlDataSet ds = new XmlDataSet())
+			{
+				SQLTableInfoCollection infos = RecallCreateUtil.ReCallQueue("C2", "01", ds, "2");
+				ds.UpdateTableInfos(infos);
+				ds.Tables["EB_RECALL_LIST_DETAIL"].Select("RLD_REC_ID = 'R6'")[0]["RLD_IS_DEAL"] = 1;
+				ds.UpdateTableInfos(infos);
+				Assert.Equal("R5:0,R6:1", db.Scalar("SELECT group_concat(RLD_REC_ID || ':' || RLD_IS_DEAL) FROM (SELECT * FROM EB_RECALL_LIST_DETAIL WHERE RLD_REC_ID > 'R2' ORDER BY RLD_REC_ID)"));
+			}
+		}
+
+		[Fact]
 		public void GetRecallHandsOutRequeuedListsFirstThenNone()
 		{
 			using (Db db = new Db().Seed())
@@ -98,6 +112,19 @@ namespace Elderel.Tests
 					}
 				Assert.Equal("2|01|QT1|QT2|U01", db.Scalar("SELECT REC_TYPE || '|' || REC_STATE || '|' || REC_QT_FIXED_ID || '|' || REC_QT_ID || '|' || REC_CREATE_ID FROM EB_RECALL WHERE REC_FORM_ID = 13"));
 				Assert.Equal("Q1:1,Q2:1,Q3:0", db.Scalar("SELECT group_concat(RQ_QQ_ID || ':' || RQ_IS_FIXED) FROM (SELECT * FROM EB_RECALL_QUESTION ORDER BY RQ_QQ_ID)"));
+			}
+		}
+
+		[Fact]
+		public void ReCallFormMakesACallWithNoQuestionnaireForAnEmptyProduct()
+		{
+			using (Db db = new Db().Seed())
+			using (XmlDataSet ds = new XmlDataSet())
+			using (IDbTransaction transaction = ds.DbConnection.BeginTransaction())
+			{
+				ds.UpdateTableInfos(RecallCreateUtil.GetReCallForm("2", "13", "C1", "", ds, transaction), transaction);
+				transaction.Commit();
+				Assert.Equal("01|0|0", db.Scalar("SELECT REC_STATE || '|' || REC_QT_FIXED_ID || '|' || REC_QT_ID FROM EB_RECALL WHERE REC_FORM_ID = 13"));
 			}
 		}
 	}

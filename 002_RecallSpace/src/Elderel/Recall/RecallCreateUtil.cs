@@ -53,12 +53,13 @@ namespace Elderel.Recall
 
 				// The setup row must match the product's VIP category, and a missing category on
 				// either side counts as "04". Both the fixed and the variable questionnaire IDs
-				// fall back to 0 when the setup value is null.
+				// fall back to 0 when the setup value is null or no setup row matches (as for an
+				// empty product ID).
 				string sql = string.Format("SELECT ISNULL(SRS_QT_FIXED_ID,0) FROM SYS_RECALL_SETUP WHERE SRS_ID = '{0}'  and isnull(SRS_CUS_TYPE,'04') =(select isnull(CP_VIP_CATEGORY,'04') from  EB_CUSTOMER_PRODUCT where CP_ID = '{1}')  ",SqlText(reverseType),SqlText(prodID));
-				string fFixdQTID = DataSetUtil.ExecuteScalar(sql,fDataSet.DbConnection,fTransaction).ToString();	
+				string fFixdQTID = (DataSetUtil.ExecuteScalar(sql,fDataSet.DbConnection,fTransaction) ?? 0).ToString();	
 
 				sql = string.Format("SELECT ISNULL(SRS_QT_ID,0) FROM SYS_RECALL_SETUP WHERE SRS_ID = '{0}'  and isnull(SRS_CUS_TYPE,'04') =(select isnull(CP_VIP_CATEGORY,'04') from  EB_CUSTOMER_PRODUCT where CP_ID = '{1}')  ",SqlText(reverseType),SqlText(prodID));
-				string fQTID = DataSetUtil.ExecuteScalar(sql,fDataSet.DbConnection,fTransaction).ToString();			
+				string fQTID = (DataSetUtil.ExecuteScalar(sql,fDataSet.DbConnection,fTransaction) ?? 0).ToString();			
 
 				// The key column REC_ID is named so the generated update command can find the row.
 				SQLTableInfo info = new SQLTableInfo(
@@ -256,7 +257,7 @@ namespace Elderel.Recall
 			SQLTableInfo fRecallListInfo = new SQLTableInfo("RL_ID, RL_FLAG, RL_COM_ID, RL_USER_ID, RL_DATE, RL_ORDER, RL_UNUSED1, RL_UNUSED2,RL_CATEGORY,RL_RP_FEE","RL_ID","EB_RECALL_LIST");
 			SetTableInfo(fRecallListInfo,result,fDataSet);			
 
-			SQLTableInfo fRecallListDetailInfo = new SQLTableInfo("RLD_RL_ID, RLD_REC_ID,RLD_IS_DEAL,RLD_UNUSED1, RLD_UNUSED2","RLD_RL_ID","EB_RECALL_LIST_DETAIL");
+			SQLTableInfo fRecallListDetailInfo = new SQLTableInfo("RLD_RL_ID, RLD_REC_ID,RLD_IS_DEAL,RLD_UNUSED1, RLD_UNUSED2","RLD_RL_ID,RLD_REC_ID","EB_RECALL_LIST_DETAIL");
 			SetTableInfo(fRecallListDetailInfo,result,fDataSet);
 			#endregion			
 
@@ -281,7 +282,7 @@ namespace Elderel.Recall
 					dr["RL_CATEGORY"] = vipCategory;
 					// The list is dated by its first open call's creation date, with no sorting;
 					// for example 2004-05-20 14:03 is stored as "2004/05/20".
-					dr["RL_UNUSED2"] = DateTime.Parse(fDataSet.Tables[fRecallInfo.TableName].Rows[0]["REC_CREATE_DATE"].ToString()).ToString("yyyy/MM/dd");
+					dr["RL_UNUSED2"] = DateTime.Parse(fDataSet.Tables[fRecallInfo.TableName].Rows[0]["REC_CREATE_DATE"].ToString()).ToString("yyyy/MM/dd",System.Globalization.CultureInfo.InvariantCulture);
 				}
 				finally
 				{
