@@ -154,6 +154,8 @@ namespace RecallSpace.Tests
             SunburnObject[] orbs = { golden, blue, green };
             foreach (SunburnObject orb in orbs)
                 orb.sceneObject.Visibility = ObjectVisibility.None;
+            // Each was picked up before, 250 frames into its 300 on the ground; a new one gets its full time.
+            golden.orbCounter = blue.orbCounter = green.orbCounter = 250;
             SceneEnv.lstGoldenOrbs = new List<GoldenOrb> { golden };
             SceneEnv.lstBlueOrbs = new List<BlueOrb> { blue };
             SceneEnv.lstGreenOrbs = new List<BlueOrb> { green };

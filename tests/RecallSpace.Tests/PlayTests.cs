@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System;
 using GameTemplateUpdated;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -375,7 +376,38 @@ namespace RecallSpace.Tests
                 game.Frames(30);
                 Assert.Equal(AlienState.Attack, other.state);
                 Assert.True(Player.Health < before - 3);
+
+                // Under the freeze orb a walking alien comes on slowly; one jumping off its roof rises first.
+                other.state = AlienState.Walk;
+                other.body.position = stand + new Vector3(20, 0, 0);
+                ComesOn(game, () => other.body.position);
+                other.ReGenerateThisAlien();
+                other.moveUpEnemy = true;
+                other.state = AlienState.Jump;
+                RisesStraightUp(game, () => other.body.position);
             }
+        }
+
+        // A freed enemy comes on at 0.22 a frame, and at 0.1 while the freeze orb works.
+        static void ComesOn(RealGame game, Func<Vector3> at)
+        {
+            Vector3 gun = SceneEnv.player.currentGun.body.Position;
+            float gap = Vector3.Distance(at(), gun);
+            game.Frames(1);
+            Assert.Equal(gap - 0.22f, Vector3.Distance(at(), gun), 3);
+            SceneEnv.IsFreezeOrbEffectToStart = true;
+            game.Frames(1);
+            SceneEnv.IsFreezeOrbEffectToStart = false;
+            Assert.Equal(gap - 0.32f, Vector3.Distance(at(), gun), 3);
+        }
+
+        // An enemy jumping off its roof first rises straight up.
+        static void RisesStraightUp(RealGame game, Func<Vector3> at)
+        {
+            Vector3 roof = at();
+            game.Frames(1);
+            Assert.Equal(new Vector2(roof.X, roof.Z), new Vector2(at().X, at().Z));
+            Assert.True(at().Y > roof.Y);
         }
 
         // The ground 12 units along the line of fire, from where a first shot flies.
@@ -439,9 +471,13 @@ namespace RecallSpace.Tests
                     HitUntil(game, () => machine.Health == 100 - 30 * hit);
                     game.Frames(12);
                 }
+                // The dying machine shoots no more.
+                machine.FireBallOn = false;
+                float health = Player.Health;
                 int points = SceneEnv.GamePointsAchieved;
                 FramesUntil(game, () => machine.state == CropMachineState.None, 60);
                 Assert.Equal(points + 300, SceneEnv.GamePointsAchieved);
+                Assert.Equal(health, Player.Health);
 
                 // Layout 1, through a portal: a fort zombie walking up dies at the second hit, for 300 points.
                 RideTo(game, 1);
@@ -449,6 +485,10 @@ namespace RecallSpace.Tests
                 ahead = Ahead(game);
                 FortZombie fort = SceneEnv.lstFortZombies[0];
                 fort.ReGenerateThisFortZombie();
+                fort.moveUpEnemy = true;
+                fort.state = FortZombieState.Jump;
+                RisesStraightUp(game, () => fort.body.position);
+                fort.ResetAllFortZombieParameters();
                 fort.IsFreedUp = true;
                 fort.IsHidingInRoof = false;
                 fort.state = FortZombieState.Walk;
@@ -472,11 +512,14 @@ namespace RecallSpace.Tests
                 stone.state = StoneZombieState.Walk;
                 stone.body.AnimationSceneObject.Visibility = ObjectVisibility.Rendered;
                 stone.body.position = ahead;
+                ComesOn(game, () => stone.body.position);
                 HitUntil(game, () => stone.Health == 50);
                 FramesUntil(game, () => stone.state == StoneZombieState.Walk, 100);
                 points = SceneEnv.GamePointsAchieved;
                 HitUntil(game, () => stone.Health <= 0);
                 Assert.Equal(points + 300, SceneEnv.GamePointsAchieved);
+                // Its death cry, the next frame, is over before the carnict wakes.
+                game.Frames(2);
 
                 Carnict carnict = SceneEnv.lstCarnicts[0];
                 carnict.IsAlive = true;
@@ -484,10 +527,20 @@ namespace RecallSpace.Tests
                 carnict.body.bbPosOffset = SceneEnv.CarnictBBOffset;
                 carnict.body.bbSize = SceneEnv.CarnictBBSize;
                 Vector3 gun = SceneEnv.player.currentGun.body.Position;
-                carnict.body.position = carnict.startPosition = carnict.lastPosition = Vector3.Lerp(new Vector3(gun.X, 0, gun.Z), ahead, 0.7f);
+                // It rises from below its place, as its spawner sets it; the wake sound plays once.
+                carnict.lastPosition = Vector3.Lerp(new Vector3(gun.X, 0, gun.Z), ahead, 0.7f);
+                carnict.body.position = carnict.startPosition = carnict.lastPosition - SceneEnv.carnictStartOffset;
+                carnict.movingDirection = Vector3.UnitY;
                 carnict.state = CarnictState.Sleep;
                 Player.Health = 100;
                 SceneEnv.NoOfBulletsFired = 6;
+                Engine.GameSound.cue.Stop(AudioStopOptions.Immediate);
+                game.Frames(1);
+                Cue wake = Engine.GameSound.cue;
+                game.Frames(3);
+                Assert.Equal(CarnictState.Sleep, carnict.state);
+                Assert.Same(wake, Engine.GameSound.cue);
+                carnict.body.position = carnict.lastPosition;
                 FramesUntil(game, () => carnict.state == CarnictState.Attack, 10);
                 game.Frames(5);
                 Assert.True(Player.Health < 96);

@@ -17,8 +17,8 @@ blade_knife_1 blade_knife_2 blade_knife_3 blade_knife_4 blood_out2 swosh1 lz_jum
 metal_new_1 metal_new_3 wood_hit some_change gun_reload menu_buttons_6 menu_buttons_12 veil_remove
 pistol machinegun carnicts_hurt carnicts_appear Carnicts_attack carnicts_die2
 lzz_cry_7 lzz_cry_8 lzz_cry_9 lzz_cry_10 lzz_cry_11 lzz_enjoy_2 lzz_enjoy_3 lzz_enjoy_4
-lz_hurt_1 lz_hurt_2 alien_die1 alien_die2 alien_attack alien_hurt2
-""".split()) | {"mechine die", "alien_ hurt1"})
+lz_hurt_1 lz_hurt_2 alien_die1 alien_die2 alien_attack alien_hurt1 alien_hurt2
+""".split()) | {"mechine die"})
 
 RATE = 22050
 SILENCE = bytes(2 * (RATE // 20))        # 50 ms of 16-bit mono silence

@@ -35,7 +35,7 @@ namespace GameTemplateUpdated
 
         public static string[] alienDeathSounds = { "alien_die1", "alien_die2" };
         public static string[] alienAttackSounds = { "alien_attack", "alien_attack", "alien_attack" };
-        public static string[] alienHurtSounds = { "alien_ hurt1", "alien_hurt2" };
+        public static string[] alienHurtSounds = { "alien_hurt1", "alien_hurt2" };
         public static int randAlienSound;
         public static int randAlienAttackSound;
         
@@ -264,13 +264,12 @@ namespace GameTemplateUpdated
                                 body.PlayAnimation("Walk", TimeSpan.Zero);
                                 curPos = body.position;
                                 dirVec3 = targetPosition;
-                                // During the freeze orb effect the step is subtracted, so the
-                                // alien backs away from the target at slowSpeed instead of
-                                // advancing at speed.
+                                // During the freeze orb effect the alien advances on the target
+                                // at slowSpeed instead of speed.
                                 if (SceneEnv.IsFreezeOrbEffectToStart == true)
                                 {
                                     nextPos = Vector3.Normalize(dirVec3 - curPos) * slowSpeed;
-                                    body.position -= nextPos;
+                                    body.position += nextPos;
                                 }
                                 else
                                 {
@@ -634,9 +633,9 @@ namespace GameTemplateUpdated
                 jumpStartNow = true;
                 jumpIsOn = false;
                 jumpStartPosition = body.position;
-                // The body position is added to the offset point here, so the starting direction
-                // depends on where the alien sits in the world, not only on jumpUpHeightOffset.
-                jumpDirection = Vector3.Normalize(body.position + jumpUpVectorForRoof - jumpStartPosition);
+                // body.position and jumpStartPosition are equal here, so the alien starts straight
+                // up along jumpUpHeightOffset.
+                jumpDirection = Vector3.Normalize(body.position + jumpUpHeightOffset - jumpStartPosition);
             }
             if (jumpTowardsGnd == false)
             {

@@ -140,7 +140,6 @@ namespace GameTemplateUpdated
                                 IsWakeUpSoundMade = true;
                             }
                         }
-                        Engine.GameSound.PlaySound();
                     }
                     break;
                 case CarnictState.Idle:

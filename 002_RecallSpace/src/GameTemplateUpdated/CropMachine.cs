@@ -87,12 +87,12 @@ namespace GameTemplateUpdated
             targetPosition = player.currentGun.body.Position;
 
             // A hidden machine stops moving and firing, but a fireball already in flight still
-            // moves below.
+            // moves below. A hurt or dying machine does not fire.
             if (body.AnimationSceneObject.Visibility != ObjectVisibility.None)
             {
                 MoveCropMachines();
 
-                if (state != CropMachineState.Hurt)
+                if (state != CropMachineState.Hurt && state != CropMachineState.Dead)
                 {
                     GenerateFireBalls();
                 }

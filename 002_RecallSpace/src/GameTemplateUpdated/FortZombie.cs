@@ -588,9 +588,9 @@ namespace GameTemplateUpdated
                 jumpStartNow = true;
                 jumpIsOn = false;
                 jumpStartPosition = body.position;
-                // body.position and jumpStartPosition are equal here, so the direction is the
-                // normalized jumpUpVectorForRoof itself, not the up offset.
-                jumpDirection = Vector3.Normalize(body.position + jumpUpVectorForRoof - jumpStartPosition);
+                // body.position and jumpStartPosition are equal here, so the zombie starts straight
+                // up along jumpUpHeightOffset.
+                jumpDirection = Vector3.Normalize(body.position + jumpUpHeightOffset - jumpStartPosition);
             }
             if (!jumpTowardsGnd)
             {

@@ -76,6 +76,7 @@ namespace GameTemplateUpdated
                         // The body starts at the drop point. Making it visible is what takes this
                         // pool slot out of the free set.
                         lstGoldenOrbs[freeOrbNumber].body.Position = OrbStartVector;
+                        lstGoldenOrbs[freeOrbNumber].orbCounter = 0;
                         lstGoldenOrbs[freeOrbNumber].body.Scale = OrbScale;
                         lstGoldenOrbs[freeOrbNumber].sceneObject.Visibility = ObjectVisibility.Rendered;
                         lstGoldenOrbs[freeOrbNumber].UpdateWorld();
@@ -101,6 +102,7 @@ namespace GameTemplateUpdated
                             lstBlueOrbs[freeOrbNumber].finalPosition - lstBlueOrbs[freeOrbNumber].startPosition);
 
                         lstBlueOrbs[freeOrbNumber].body.Position = OrbStartVector;
+                        lstBlueOrbs[freeOrbNumber].orbCounter = 0;
                         lstBlueOrbs[freeOrbNumber].body.Scale = OrbScale;
                         lstBlueOrbs[freeOrbNumber].sceneObject.Visibility = ObjectVisibility.Rendered;
                         lstBlueOrbs[freeOrbNumber].UpdateWorld();
@@ -124,6 +126,7 @@ namespace GameTemplateUpdated
                             lstGreenOrbs[freeOrbNumber].finalPosition - lstGreenOrbs[freeOrbNumber].startPosition);
 
                         lstGreenOrbs[freeOrbNumber].body.Position = OrbStartVector;
+                        lstGreenOrbs[freeOrbNumber].orbCounter = 0;
                         lstGreenOrbs[freeOrbNumber].body.Scale = OrbScale;
                         lstGreenOrbs[freeOrbNumber].sceneObject.Visibility = ObjectVisibility.Rendered;
                         lstGreenOrbs[freeOrbNumber].UpdateWorld();

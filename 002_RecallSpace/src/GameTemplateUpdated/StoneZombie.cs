@@ -250,14 +250,13 @@ namespace GameTemplateUpdated
                                 if (SceneEnv.IsFreezeOrbEffectToStart)
                                 {
                                     nextPos = Vector3.Normalize(dirVec3 - curPos) * slowSpeed;
-                                    body.position -= nextPos;
+                                    body.position += nextPos;
                                 }
                                 else
                                 {
                                     nextPos = Vector3.Normalize(dirVec3 - curPos) * speed;
                                     body.position += nextPos;
                                 }
-                                body.position += nextPos;
                                 body.Rotation = new Vector3(0, Util.AngleTo(dirVec3, curPos).Y, 0);
                             }
 
