@@ -710,10 +710,11 @@ namespace GameTemplateUpdated
 
         public Vector3 GetPosInACircle(Vector3 center, int minRadius, int maxRadius, float angle)
         {
-            // The radius is drawn separately for X and Z, so points spread in a band rather than
-            // on a true circle; Y is always center.Y + 1.
-            return center + new Vector3((float)(RandomVarClass.GetRandomInt(minRadius, maxRadius) * Math.Cos(angle)), 1f,
-                (float)(RandomVarClass.GetRandomInt(minRadius, maxRadius) * Math.Sin(angle)));
+            // One radius is drawn for X and Z, so the point lies on a circle; Y is always
+            // center.Y + 1.
+            int radius = RandomVarClass.GetRandomInt(minRadius, maxRadius);
+            return center + new Vector3((float)(radius * Math.Cos(angle)), 1f,
+                (float)(radius * Math.Sin(angle)));
         }
 
         public void UpDateWorld()

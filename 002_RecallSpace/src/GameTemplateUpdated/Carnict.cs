@@ -264,9 +264,10 @@ namespace GameTemplateUpdated
         }
         public Vector3 GetPosInACircle(Vector3 center, int minRadius, int maxRadius, float angle)
         {
-            // x and z each draw their own radius, so the point need not sit at one fixed distance.
+            // x and z share one radius, so the point sits at one fixed distance.
             // y is always center + 1.
-            return center + new Vector3((float)(RandomVarClass.GetRandomInt(minRadius, maxRadius) * Math.Cos(angle)), 1, (float)(RandomVarClass.GetRandomInt(minRadius, maxRadius) * Math.Sin(angle)));
+            int radius = RandomVarClass.GetRandomInt(minRadius, maxRadius);
+            return center + new Vector3((float)(radius * Math.Cos(angle)), 1, (float)(radius * Math.Sin(angle)));
         }
         public void UpDateWorld()
         {

@@ -337,12 +337,13 @@ namespace GameTemplateUpdated
         }
 
         /// <summary>
-        /// X and Z use separately drawn radii, so the point is not on a true circle. Y is always 1
+        /// X and Z use one drawn radius, so the point is on a circle. Y is always 1
         /// above center. With angle 0 the result is center plus (r, 1, 0).
         /// </summary>
         public Vector3 GetPosInACircle(Vector3 center, int minRadius, int maxRadius, float angle)
         {
-            return center + new Vector3((float)(RandomVarClass.GetRandomInt(minRadius, maxRadius) * Math.Cos(angle)), 1f, (float)(RandomVarClass.GetRandomInt(minRadius, maxRadius) * Math.Sin(angle)));
+            int radius = RandomVarClass.GetRandomInt(minRadius, maxRadius);
+            return center + new Vector3((float)(radius * Math.Cos(angle)), 1f, (float)(radius * Math.Sin(angle)));
         }
 
         public void UpDateWorld()

@@ -245,23 +245,21 @@ namespace GameTemplateUpdated
                             
                             curPos = body.position;
                             dirVec3 = targetPosition;
-                            // While the freeze effect is on, the step is first subtracted and then
-                            // added again below, so the net movement is zero. Otherwise the step
-                            // is added twice, giving 2 × speed = 0.44 units per frame.
+                            // While the freeze effect is on, the zombie steps slowSpeed a frame;
+                            // otherwise speed = 0.22 units per frame.
                             if (SceneEnv.IsFreezeOrbEffectToStart)
                             {
                                 // Normalize of a zero vector gives NaN components. The distance
                                 // check above, which switches to Attack when closer than 3, keeps
                                 // curPos and dirVec3 apart.
                                 nextPos = (Vector3.Normalize(dirVec3 - curPos)) * slowSpeed;
-                                body.position -= nextPos;
+                                body.position += nextPos;
                             }
                             else
                             {
                                 nextPos = (Vector3.Normalize(dirVec3 - curPos)) * speed;
                                 body.position += nextPos;
                             }
-                            body.position += nextPos;
                             body.Rotation = new Vector3(0, Util.AngleTo(dirVec3, curPos).Y, 0);
                             
                         }
@@ -697,10 +695,11 @@ namespace GameTemplateUpdated
         /// </summary>
         public Vector3 GetPosInACircle(Vector3 center, int minRadius, int maxRadius, float angle)
         {
-            // X and Z draw separate random radii, so the point lies in a ring band, not on a true
-            // circle. Y is fixed at 1 above the center.
-            return (center + new Vector3((float)(RandomVarClass.GetRandomInt(minRadius, maxRadius) * Math.Cos((double)angle)),1,
-                (float)(RandomVarClass.GetRandomInt(minRadius, maxRadius) * Math.Sin((double)angle))));
+            // X and Z share one random radius, so the point lies on a circle. Y is fixed at 1
+            // above the center.
+            int radius = RandomVarClass.GetRandomInt(minRadius, maxRadius);
+            return (center + new Vector3((float)(radius * Math.Cos((double)angle)),1,
+                (float)(radius * Math.Sin((double)angle))));
         }
 
         public void UpDateWorld()

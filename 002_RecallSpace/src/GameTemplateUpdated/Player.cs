@@ -297,8 +297,7 @@ namespace GameTemplateUpdated
                 for (int i = 0; i < currentGun.lstbullet.Count; i++)
                 { 
                  // A bullet is only placed while the shared magazine count is above zero and no
-                 // reload is running. Otherwise every pass of this loop plays the empty sound
-                 // again, once for each bullet in the pool.
+                 // reload is running. Otherwise the empty sound plays once and the loop stops.
                  if(SceneEnv.NoOfBulletsFired>0 && SceneEnv.CanReloadGun == false)
                  {
                      // This takes the first inactive bullet from the gun's pool, and the break
@@ -391,6 +390,7 @@ namespace GameTemplateUpdated
                  {
                          Engine.GameSound.SoundName = "some_change";
                          Engine.GameSound.PlaySound();
+                         break;
                  }
                 }
             }

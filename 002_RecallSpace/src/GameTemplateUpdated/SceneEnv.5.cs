@@ -351,7 +351,8 @@ namespace GameTemplateUpdated
         public static Vector3 GetPosInACircle(Vector3 center, int minRadius, int maxRadius, float angle)
         {
          //ref for angle https://gamedev.stackexchange.com/questions/160291/calculate-circular-spawn-points
-           return center + new Vector3((float)(RandomVarClass.GetRandomInt(minRadius, maxRadius) * Math.Cos(angle)),1, (float)(RandomVarClass.GetRandomInt(minRadius, maxRadius) * Math.Sin(angle)));
+           int radius = RandomVarClass.GetRandomInt(minRadius, maxRadius);
+           return center + new Vector3((float)(radius * Math.Cos(angle)),1, (float)(radius * Math.Sin(angle)));
         }
         public static void PositionSpotLightPerLevel()
         {

@@ -147,12 +147,12 @@ namespace GameTemplateUpdated
             set { rightVibration = value; if (VibrationChanged != null) { Game2_VibrationChanged(null, EventArgs.Empty); } }
         }
         /// <summary>
-        /// Both motors must be non-zero for any rumble to reach the pad; if either is zero the pad
-        /// is stopped, so a left-only value such as (0.5, 0) produces no vibration at all.
+        /// Either motor being non-zero sends both values to the pad, so a left-only value such as
+        /// (0.5, 0) rumbles the left motor; the pad is stopped only when both are zero.
         /// </summary>
         public static void Game2_VibrationChanged(object sender, EventArgs e)
         {
-            if (leftVibration != 0 && rightVibration != 0)
+            if (leftVibration != 0 || rightVibration != 0)
                 Engine.GamePadDevice.SetVibration(leftVibration, rightVibration);
             else
                 Engine.GamePadDevice.SetVibration(0, 0);

@@ -620,7 +620,7 @@ namespace GameTemplateUpdated
                 jumpStartNow = true;
                 jumpIsOn = false;
                 jumpStartPosition = body.position;
-                jumpDirection = Vector3.Normalize(body.position + (jumpUpVectorForRoof)-jumpStartPosition);
+                jumpDirection = Vector3.Normalize(body.position + (jumpUpHeightOffset)-jumpStartPosition);
             }
             if (!jumpTowardsGnd)
             {
@@ -719,9 +719,10 @@ namespace GameTemplateUpdated
         /// <returns></returns>
         public Vector3 GetPosInACircle(Vector3 center, int minRadius, int maxRadius, float angle)
         {
-            // X and Z use separate radius draws, so the point lies on a circle only when both
-            // draws match. Y is always one above the center.
-            return (center + new Vector3((float)(RandomVarClass.GetRandomInt(minRadius, maxRadius) * Math.Cos(angle)), 1, (float)(RandomVarClass.GetRandomInt(minRadius, maxRadius) * Math.Sin(angle))));
+            // X and Z use one radius draw, so the point lies on a circle. Y is always one above
+            // the center.
+            int radius = RandomVarClass.GetRandomInt(minRadius, maxRadius);
+            return (center + new Vector3((float)(radius * Math.Cos(angle)), 1, (float)(radius * Math.Sin(angle))));
         }
         #endregion
         #region ================================ FUNCTION: UpDateWorld() ================================
