@@ -425,8 +425,8 @@ namespace GameTemplateUpdated
                             // Decal scale is a random uniform X/Z size in the range 2 to 8 (for
                             // example, 5 gives a 5×1×5 plane), with random yaw so repeated decals
                             // do not line up.
-                            int temempScale = ValdaLor.RandomVarClass.GetRandomInt(2, 8);
-                            SceneEnv.bloodPlanes[bloodPlaneNumber].body.Scale = new Vector3(temempScale, 1, temempScale);
+                            int randScale = ValdaLor.RandomVarClass.GetRandomInt(2, 8);
+                            SceneEnv.bloodPlanes[bloodPlaneNumber].body.Scale = new Vector3(randScale, 1, randScale);
                             SceneEnv.bloodPlanes[bloodPlaneNumber].body.EulerRotation = new Vector3(0, ValdaLor.RandomVarClass.GetRandomFloat(), 0);
                             SceneEnv.bloodPlanes[bloodPlaneNumber].sceneObject.Visibility = ObjectVisibility.Rendered;
                             SceneEnv.bloodPlanes[bloodPlaneNumber].isVisible = true;
