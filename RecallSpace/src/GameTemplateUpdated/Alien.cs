@@ -450,8 +450,7 @@ namespace GameTemplateUpdated
 
                     // The corpse stays for 1.5 seconds of the Chktime counter before switching to
                     // None, where it is hidden and the blood decal is placed.
-                    float t = 1.5f;
-                    if (Chktime.CheckTimeCounter(t) == true)
+                    if (Chktime.CheckTimeCounter(1.5f) == true)
                     {
                         state = AlienState.None;
                         // A negative number means no free blood plane; the alien still goes to

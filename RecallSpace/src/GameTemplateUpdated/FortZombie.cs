@@ -698,8 +698,8 @@ namespace GameTemplateUpdated
             // X and Z share one random radius, so the point lies on a circle. Y is fixed at 1
             // above the center.
             int radius = RandomVarClass.GetRandomInt(minRadius, maxRadius);
-            return (center + new Vector3((float)(radius * Math.Cos((double)angle)),1,
-                (float)(radius * Math.Sin((double)angle))));
+            return (center + new Vector3((float)(radius * Math.Cos(angle)),1,
+                (float)(radius * Math.Sin(angle))));
         }
 
         public void UpDateWorld()
