@@ -315,7 +315,7 @@ namespace GameTemplateUpdated
                     }
 
                     RegenerateAttackEffect();
-                    CheckHealthOfVariousCivilians();
+                    DrainPlayerHealth();
                     SceneEnv.LeftVibration = 0.2f;
                     SceneEnv.RightVibration = 0.2f;
                     if (body.animationController.AnimationClip.Name != "Attack")
@@ -599,7 +599,7 @@ namespace GameTemplateUpdated
             }
         }
 
-        public void CheckHealthOfVariousCivilians()
+        public void DrainPlayerHealth()
         {
             // Drains 0.3 per attacking frame; the check stops draining at zero, though one step
             // can take health slightly below zero.

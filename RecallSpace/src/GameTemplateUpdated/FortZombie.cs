@@ -292,7 +292,7 @@ namespace GameTemplateUpdated
                         state = FortZombieState.Walk;
                     }
                     RegenerateAttackEffect();
-                    CheckHealthOfVariousCivilians();
+                    DrainPlayerHealth();
                     SceneEnv.LeftVibration = 0.2f;
                     SceneEnv.RightVibration = 0.2f;
                     if (body.animationController.AnimationClip.Name != "Attack") body.PlayAnimation("Attack", TimeSpan.Zero); 
@@ -555,7 +555,7 @@ namespace GameTemplateUpdated
             }
         }
 
-        public void CheckHealthOfVariousCivilians()
+        public void DrainPlayerHealth()
         {
             // The player loses 0.3 health per attack frame, and only while their health is
             // positive. This can take it slightly below zero.

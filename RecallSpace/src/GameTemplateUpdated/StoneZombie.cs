@@ -289,7 +289,7 @@ namespace GameTemplateUpdated
                     }
                     #region ================================ ATTACK ===================
                     RegenerateAttackEffect();
-                    CheckHealthOfVariousCivilians();
+                    DrainPlayerHealth();
                     SceneEnv.LeftVibration = 0.2f;
                     SceneEnv.RightVibration = 0.2f;
                     if (body.animationController.AnimationClip.Name != "Attack") body.PlayAnimation("Attack");
@@ -580,11 +580,11 @@ namespace GameTemplateUpdated
         }
         #endregion
 
-        #region ==================================== FUNCTION: CheckHealthOfVariousCivilians() =========================
+        #region ==================================== FUNCTION: DrainPlayerHealth() =========================
         /// <summary>
         /// This drains 0.3 per frame while attacking and stops once Player.Health is 0 or below.
         /// </summary>
-        public void CheckHealthOfVariousCivilians()
+        public void DrainPlayerHealth()
         {
             if(Player.Health > 0)
                 Player.Health -= .3f ;
