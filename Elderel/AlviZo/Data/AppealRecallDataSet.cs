@@ -21,7 +21,7 @@ namespace Elderel.AlviZo.Data
 		/// <summary>
 		/// 默认构造函数
 		/// </summary>
-		public AppealRecallDataSet():base(1,
+		public AppealRecallDataSet():base(Eng_Recall.RecallAppeal,
 										  "EB_RECALL",				//基类表名，客户表或产品信息表
 										  Int32.MaxValue,			//操作记录集记录数量最大限制
                                           new Recall("EB_APPEAL", "EB_APPEAL", "AP_ID", "Recall/AppealForm.xslt"),
