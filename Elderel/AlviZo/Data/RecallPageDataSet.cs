@@ -24,22 +24,22 @@ namespace Elderel.AlviZo.Data
 
 		public string GetRecall(string type)
 		{
-			string val = string.Empty;
+			string workListId = string.Empty;
 
 			try
 			{
 				// A failure is shown as the error page; an empty string means no list is free.
-				val = RecallProc.Execute(this.DbConnection,Info.UserID.ToString(),Info.RoleID.ToString(),type).ToString().Trim();
+				workListId = RecallProc.Execute(this.DbConnection,Info.UserID.ToString(),Info.RoleID.ToString(),type).ToString().Trim();
 			}
 			catch
 			{
-				ErrorPageException ah = new ErrorPageException();
-				ah.ErrorTitle = "取回访列表失败";
-				ah.ErrorBody = "取回访列表失败";
-				throw ah;
+				ErrorPageException errorPage = new ErrorPageException();
+				errorPage.ErrorTitle = "取回访列表失败";
+				errorPage.ErrorBody = "取回访列表失败";
+				throw errorPage;
 			}
 
-			return val;
+			return workListId;
 		}
 	}
 

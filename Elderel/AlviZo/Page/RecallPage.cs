@@ -39,30 +39,30 @@ namespace Elderel.AlviZo.Page
 		protected override void ProcessPage()
 		{
 			
-			ErrorPageException ah;
+			ErrorPageException errorPage;
 			// Type selects the recall kind: 1, 2 and 3 map to the three start lists below. A
 			// missing or empty value raises the error page.
 			string type = Request.QueryString["Type"];
 			
 			if(type == null || type == "")
 			{
-				ah = new ErrorPageException();
-				ah.ErrorTitle = "参数错误";
-				ah.ErrorBody = "参数错误";
-				throw ah;
+				errorPage = new ErrorPageException();
+				errorPage.ErrorTitle = "参数错误";
+				errorPage.ErrorBody = "参数错误";
+				throw errorPage;
 			}
 
 			// GetRecall returns an empty string when no list is free, and the redirect then
 			// happens with an empty RL; a failure raises the error page.
-			string s = ((RecallPageDataSet)Source).GetRecall(type);
+			string workListId = ((RecallPageDataSet)Source).GetRecall(type);
 			
 			// Any other type value gets no redirect, and the page falls through.
 			if (type == "1")
-				Response.Redirect(string.Format("../Library/WebListPage.aspx?Source=AppealRecallStart&RL={0}",s));
+				Response.Redirect(string.Format("../Library/WebListPage.aspx?Source=AppealRecallStart&RL={0}",workListId));
 			if (type == "2")
-				Response.Redirect(string.Format("../Library/WebListPage.aspx?Source=WXRecallStart&RL={0}",s));
+				Response.Redirect(string.Format("../Library/WebListPage.aspx?Source=WXRecallStart&RL={0}",workListId));
 			if (type == "3")
-				Response.Redirect(string.Format("../Library/WebListPage.aspx?Source=AZRecallStart&RL={0}",s));
+				Response.Redirect(string.Format("../Library/WebListPage.aspx?Source=AZRecallStart&RL={0}",workListId));
 		}
 		protected override void SetData()
 		{
@@ -103,15 +103,15 @@ namespace Elderel.AlviZo.Page
 		protected override void ProcessPage()
 		{
 			
-			ErrorPageException ah;
+			ErrorPageException errorPage;
 			string type = Request.QueryString["Type"];
 			
 			if(type == null || type == "")
 			{
-				ah = new ErrorPageException();
-				ah.ErrorTitle = "参数错误";
-				ah.ErrorBody = "参数错误";
-				throw ah;
+				errorPage = new ErrorPageException();
+				errorPage.ErrorTitle = "参数错误";
+				errorPage.ErrorBody = "参数错误";
+				throw errorPage;
 			}
 
 			((CreateRecallListDataSet)Source).CreateRecallList(type);
