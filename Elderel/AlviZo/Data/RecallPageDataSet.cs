@@ -29,7 +29,7 @@ namespace Elderel.AlviZo.Data
 			try
 			{
 				// A failure is shown as the error page; an empty string means no list is free.
-				workListId = RecallProc.Execute(this.DbConnection,Info.UserID.ToString(),Info.RoleID.ToString(),type).ToString().Trim();
+				workListId = RecallProc.Execute(this.DbConnection,Info.UserID.ToString(),Info.RoleID.ToString(),type).Trim();
 			}
 			catch
 			{
