@@ -48,15 +48,15 @@ namespace Elderel.Recall
 
 				// At most one call record is made per form and call type, so saving a form again
 				// adds no duplicate.
-				string tempStr = DataSetUtil.ExecuteScalar(string.Format("SELECT COUNT(*) FROM EB_RECALL WHERE REC_TYPE = '{0}' AND REC_FORM_ID = '{1}'", SqlText(reverseType),SqlText(formID)),fDataSet.DbConnection,fTransaction).ToString();
-				if (int.Parse(tempStr)>0) return result;		
+				string existingCount = DataSetUtil.ExecuteScalar(string.Format("SELECT COUNT(*) FROM EB_RECALL WHERE REC_TYPE = '{0}' AND REC_FORM_ID = '{1}'", SqlText(reverseType),SqlText(formID)),fDataSet.DbConnection,fTransaction).ToString();
+				if (int.Parse(existingCount)>0) return result;		
 
 				// The setup row must match the product's VIP category, and a missing category on
 				// either side counts as "04". Both the fixed and the variable questionnaire IDs
 				// fall back to 0 when the setup value is null or no setup row matches (as for an
 				// empty product ID).
 				string sql = string.Format("SELECT ISNULL(SRS_QT_FIXED_ID,0) FROM SYS_RECALL_SETUP WHERE SRS_ID = '{0}'  and isnull(SRS_CUS_TYPE,'04') =(select isnull(CP_VIP_CATEGORY,'04') from  EB_CUSTOMER_PRODUCT where CP_ID = '{1}')  ",SqlText(reverseType),SqlText(prodID));
-				string fFixdQTID = (DataSetUtil.ExecuteScalar(sql,fDataSet.DbConnection,fTransaction) ?? 0).ToString();	
+				string fFixedQTID = (DataSetUtil.ExecuteScalar(sql,fDataSet.DbConnection,fTransaction) ?? 0).ToString();	
 
 				sql = string.Format("SELECT ISNULL(SRS_QT_ID,0) FROM SYS_RECALL_SETUP WHERE SRS_ID = '{0}'  and isnull(SRS_CUS_TYPE,'04') =(select isnull(CP_VIP_CATEGORY,'04') from  EB_CUSTOMER_PRODUCT where CP_ID = '{1}')  ",SqlText(reverseType),SqlText(prodID));
 				string fQTID = (DataSetUtil.ExecuteScalar(sql,fDataSet.DbConnection,fTransaction) ?? 0).ToString();			
@@ -89,7 +89,7 @@ namespace Elderel.Recall
 					dr["REC_FORM_ID"] = Convert.ToInt32(formID);
 					dr["REC_CUS_ID"] = cusID;
 					dr["REC_CUSPROD_ID"] = prodID;
-					dr["REC_QT_FIXED_ID"] = fFixdQTID;
+					dr["REC_QT_FIXED_ID"] = fFixedQTID;
 					dr["REC_QT_ID"] = fQTID;
 
 					// "01" marks the call as open, which is the state ReCallQueue picks up and
@@ -106,7 +106,7 @@ namespace Elderel.Recall
 
 					// The question rows need REC_ID, so they are built only after the ID has been
 					// assigned.
-					GetItemInfo(dr["REC_ID"].ToString(),reverseType,fFixdQTID,fQTID,result,fDataSet,fTransaction);
+					GetItemInfo(dr["REC_ID"].ToString(),reverseType,fFixedQTID,fQTID,result,fDataSet,fTransaction);
 				}
 				finally
 				{
@@ -141,7 +141,7 @@ namespace Elderel.Recall
 		/// Copies each question of the fixed questionnaire (RQ_IS_FIXED "1") and then of the
 		/// variable one ("0") onto the call. A questionnaire ID of "0" means that set is skipped.
 		/// </summary>
-		private static SQLTableInfo GetItemInfo(string revID,string reverseType,string fFixdQTID,string fQTID,SQLTableInfoCollection result,XmlDataSet fDataSet,IDbTransaction fTransaction)
+		private static SQLTableInfo GetItemInfo(string revID,string reverseType,string fFixedQTID,string fQTID,SQLTableInfoCollection result,XmlDataSet fDataSet,IDbTransaction fTransaction)
 		{
                // The key is RQ_REC_ID with RQ_QQ_ID, so one question can appear only once per
                // call.
@@ -150,7 +150,7 @@ namespace Elderel.Recall
 
 			   DataRow dr;
 
-			   if (fFixdQTID != "0")
+			   if (fFixedQTID != "0")
 			   {
 
 				  SQLTableInfo infomodel = new SQLTableInfo("QQ_ID, QQ_QT_ID, QQ_NAME, QQ_TYPE, QQ_ORDER, QQ_UNUSED","QQ_ID","EB_QNAIRE_QUESTION");
@@ -160,7 +160,7 @@ namespace Elderel.Recall
 				  // already has an open transaction.
 				  infomodel.DataAdapter.SelectCommand.Transaction = fTransaction;				  
 
-                  infomodel.FillData(fDataSet,fTransaction.Connection,string.Format("WHERE QQ_QT_ID = '{0}'",SqlText(fFixdQTID)));
+                  infomodel.FillData(fDataSet,fTransaction.Connection,string.Format("WHERE QQ_QT_ID = '{0}'",SqlText(fFixedQTID)));
                   foreach (DataRow drmodel in fDataSet.Tables[infomodel.TableName].Rows)
                                  {
                                          dr = info.InsertData(fDataSet,fTransaction.Connection);
@@ -223,9 +223,9 @@ namespace Elderel.Recall
 			// calls are grouped only once.
 			string fSql = string.Format("SELECT COUNT(*) FROM EB_RECALL_LIST_DETAIL " +
 				                        "WHERE EXISTS (SELECT * FROM EB_RECALL WHERE RLD_REC_ID = REC_ID AND REC_STATE = '01' AND REC_CUS_ID = '{0}')",SqlText(cusID));
-		    int q = Convert.ToInt32(DataSetUtil.ExecuteScalar(fSql, fDataSet.DbConnection).ToString());
+		    int openCallsListed = Convert.ToInt32(DataSetUtil.ExecuteScalar(fSql, fDataSet.DbConnection).ToString());
 			SQLTableInfoCollection result = new SQLTableInfoCollection();
-			if(q!=0) return result;
+			if(openCallsListed!=0) return result;
 
 			#region 初始化表结构
 			SQLTableInfo fRecallInfo = new SQLTableInfo(
@@ -289,12 +289,12 @@ namespace Elderel.Recall
 					dr.EndEdit();
 				}				
 
-				string ss="";
+				string quotedFormIds="";
 				foreach (DataRow drRecall in fDataSet.Tables[fRecallInfo.TableName].Rows)
 				{
 				    // Builds a quoted ID list for the IN clause. Two forms 12 and 15 give
 				    // "'12','15',", and the trailing comma is cut below.
-				    ss = ss+"'"+SqlText(drRecall["REC_FORM_ID"])+"',";
+				    quotedFormIds = quotedFormIds+"'"+SqlText(drRecall["REC_FORM_ID"])+"',";
 
 					dr = fRecallListDetailInfo.InsertData(fDataSet,fDataSet.DbConnection);
 					dr.BeginEdit();
@@ -310,11 +310,11 @@ namespace Elderel.Recall
 					}
 				}
 
-				if (ss.Length>0)
-					ss = ss.Substring(0,ss.Length-1);
+				if (quotedFormIds.Length>0)
+					quotedFormIds = quotedFormIds.Substring(0,quotedFormIds.Length-1);
 				else
-					ss = "'0'";
-				fSql = string.Format("SELECT SUM(RP_CENTER_FEE) FROM EB_REPAIR WHERE RP_ID IN ({0})",ss);
+					quotedFormIds = "'0'";
+				fSql = string.Format("SELECT SUM(RP_CENTER_FEE) FROM EB_REPAIR WHERE RP_ID IN ({0})",quotedFormIds);
 				// The fee is summed over EB_REPAIR by each call's form ID, even when the list type
 				// is complaint. When nothing matches, SUM returns DBNull.
 				drRecallList["RL_RP_FEE"] = DataSetUtil.ExecuteScalar(fSql,fDataSet.DbConnection);
