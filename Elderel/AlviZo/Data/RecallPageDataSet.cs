@@ -102,10 +102,9 @@ namespace Elderel.AlviZo.Data
 					if (queued.Contains(row["REC_CUS_ID"].ToString())) continue;
 					queued.Add(row["REC_CUS_ID"].ToString());
 
-					SQLTableInfoCollection collectiontable = new SQLTableInfoCollection();
 					// Each customer yields its own table infos, and they are gathered so that all
 					// of them are saved in a single update at the end.
-					collectiontable = Elderel.Recall.RecallCreateUtil.ReCallQueue(row["REC_CUS_ID"].ToString(),row["CP_VIP_CATEGORY"].ToString(),this,type);
+					SQLTableInfoCollection collectiontable = Elderel.Recall.RecallCreateUtil.ReCallQueue(row["REC_CUS_ID"].ToString(),row["CP_VIP_CATEGORY"].ToString(),this,type);
 
 					MergeSQLTableInfoCollection(collection,collectiontable);
 				}
