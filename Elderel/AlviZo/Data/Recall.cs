@@ -55,9 +55,8 @@ namespace Elderel.AlviZo.Data
 		public void FillOtherTableInfo(DataRow row,XmlDataSet xds)
 		{	
 			//单据表中的记录
-			string fSql = string.Format(
-				string.Format("SELECT * FROM {1} WHERE {2} = '{0}'"
-				,SqlText(row["REC_FORM_ID"]),FormTableName,FormKeyFieldName));	
+			string fSql = string.Format("SELECT * FROM {1} WHERE {2} = '{0}'"
+				,SqlText(row["REC_FORM_ID"]),FormTableName,FormKeyFieldName);	
 			// Table and key names come from the constructor and are put into the SQL without
 			// quoting.
 			SQLTableInfo fForminfo = new SQLTableInfo();
