@@ -150,10 +150,10 @@ namespace Elderel.AlviZo.Data
             {
                 SQLTableInfo info = new SQLTableInfo("RL_ID, RL_FLAG, RL_COM_ID, RL_USER_ID, RL_DATE, RL_ORDER, RL_UNUSED1, RL_UNUSED2","RL_ID","EB_RECALL_LIST",xds);
 				string fRecallID = postDataSet.Tables["EB_RECALL"].Rows[0]["REC_ID"].ToString(); 
-                string tempSql = string.Format("SELECT RLD_RL_ID FROM EB_RECALL_LIST_DETAIL WHERE RLD_REC_ID = '{0}'",SqlText(fRecallID));
+                string listIdSql = string.Format("SELECT RLD_RL_ID FROM EB_RECALL_LIST_DETAIL WHERE RLD_REC_ID = '{0}'",SqlText(fRecallID));
                 // Finds the work list that holds this call. If the call is on no list, the scalar
                 // is null and ToString throws.
-                DataRow dr = info.GetFilledData(xds,xds.DbConnection,string.Format("WHERE RL_ID = '{0}'",SqlText(DataSetUtil.ExecuteScalar(tempSql,xds.DbConnection).ToString())));
+                DataRow dr = info.GetFilledData(xds,xds.DbConnection,string.Format("WHERE RL_ID = '{0}'",SqlText(DataSetUtil.ExecuteScalar(listIdSql,xds.DbConnection).ToString())));
                  
                 info.SetCommands(AdapterCommand.Update | AdapterCommand.Delete,xds.DbConnection);
 				dr.BeginEdit();

@@ -93,18 +93,18 @@ namespace Elderel.AlviZo.Data
 
 			// Repair process rows, spare parts and older repairs of the same customer product all
 			// depend on the loaded repair row.
-			string sqlRecurring = string.Format("SELECT * FROM EB_REPAIR_PROCESS WHERE RPP_RP_ID = '{0}'",SqlText(rowRepair["RP_ID"]));
-			BrowseInfo.ChangeSql(sqlRecurring,"EB_REPAIR_PROCESS", DbConnection,this);
+			string sqlRepair = string.Format("SELECT * FROM EB_REPAIR_PROCESS WHERE RPP_RP_ID = '{0}'",SqlText(rowRepair["RP_ID"]));
+			BrowseInfo.ChangeSql(sqlRepair,"EB_REPAIR_PROCESS", DbConnection,this);
 
 			// The LEFT OUTER JOIN keeps spare-part rows that have no matching fitting; their
 			// SYS_FITTINGS columns come back null.
-			sqlRecurring = string.Format("SELECT * FROM EB_REPAIR_SPAIRS LEFT OUTER JOIN SYS_FITTINGS ON FT_ID = RPS_FT_ID WHERE RPS_RP_ID = '{0}'",SqlText(rowRepair["RP_ID"]));
-			BrowseInfo.ChangeSql(sqlRecurring,"EB_REPAIR_SPAIRS", DbConnection,this);
+			sqlRepair = string.Format("SELECT * FROM EB_REPAIR_SPAIRS LEFT OUTER JOIN SYS_FITTINGS ON FT_ID = RPS_FT_ID WHERE RPS_RP_ID = '{0}'",SqlText(rowRepair["RP_ID"]));
+			BrowseInfo.ChangeSql(sqlRepair,"EB_REPAIR_SPAIRS", DbConnection,this);
 
 			// Other repairs are matched by RP_CP_ID, the customer product, and loaded into a table
 			// called EB_REPAIR_OTHER_HISTORY.
-			sqlRecurring = string.Format("SELECT RP_ID,RP_CODE,RP_REPAIR_DATE FROM EB_REPAIR_HISTORY WHERE RP_CP_ID = '{0}'",SqlText(rowRepair["RP_CP_ID"]));
-			BrowseInfo.ChangeSql(sqlRecurring,"EB_REPAIR_OTHER_HISTORY", DbConnection,this);
+			sqlRepair = string.Format("SELECT RP_ID,RP_CODE,RP_REPAIR_DATE FROM EB_REPAIR_HISTORY WHERE RP_CP_ID = '{0}'",SqlText(rowRepair["RP_CP_ID"]));
+			BrowseInfo.ChangeSql(sqlRepair,"EB_REPAIR_OTHER_HISTORY", DbConnection,this);
 		}
 
 		private static string SqlText(object value)
@@ -229,8 +229,8 @@ namespace Elderel.AlviZo.Data
 			sqlCustomer = string.Format("SELECT USER_ID CODE_VALUE, USER_NAME CODE_NAME FROM UR_USERS WHERE USER_ID IN ('{0}','{1}')",SqlText(rowRepair["RP_CREATE_ID"]),SqlText(rowRepair["RP_UPDATE_ID"]));
 			BrowseInfo.ChangeSql(sqlCustomer,"CD_CUS_USER",DbConnection,this);
 
-			string sqlRecurring = string.Format("SELECT * FROM EB_REPAIR_SPAIRS LEFT OUTER JOIN SYS_FITTINGS ON FT_ID = RPS_FT_ID WHERE RPS_RP_ID = '{0}'",SqlText(rowRepair["RP_ID"]));
-			BrowseInfo.ChangeSql(sqlRecurring,"EB_REPAIR_SPAIRS", DbConnection,this);
+			string sqlRepair = string.Format("SELECT * FROM EB_REPAIR_SPAIRS LEFT OUTER JOIN SYS_FITTINGS ON FT_ID = RPS_FT_ID WHERE RPS_RP_ID = '{0}'",SqlText(rowRepair["RP_ID"]));
+			BrowseInfo.ChangeSql(sqlRepair,"EB_REPAIR_SPAIRS", DbConnection,this);
 		}
 
 		private static string SqlText(object value)
