@@ -15,7 +15,7 @@ namespace Elderel.AlviZo.Data
 		private string fFormKeyFieldName;
 		private string fXsltFileName;
         private string fSaveType;
-        private string fRecFac;
+        private string fRecFact;
 
 		public Recall(string formtable, string formhistable, string formkeyfield, string xsltfile)
 		{
@@ -87,7 +87,7 @@ namespace Elderel.AlviZo.Data
             // Expects the post to contain one OtherInfo row and one EB_RECALL row; if either is
             // missing, an exception is thrown.
             fSaveType = postDataSet.Tables["OtherInfo"].Rows[0]["Save"].ToString().Trim().ToUpper();
-            fRecFac = postDataSet.Tables["EB_RECALL"].Rows[0]["REC_FACT"].ToString();
+            fRecFact = postDataSet.Tables["EB_RECALL"].Rows[0]["REC_FACT"].ToString();
 
             //处理维修
 			if (this.fFormTableName == "EB_REPAIR")
@@ -103,7 +103,7 @@ namespace Elderel.AlviZo.Data
 					{
 						// An outcome other than "01"–"03" still adds the unchanged bill, which
 						// then saves as a no-op.
-						switch (this.fRecFac)
+						switch (this.fRecFact)
 						{
 							case "01":     //通过
 							     xds.Tables["EB_REPAIR"].Rows[0]["RP_BILL_TYPE"] = "01";
