@@ -401,10 +401,10 @@ namespace ValdaLor
         /// </summary>
         /// <param name="playerName"></param>
         /// <param name="currentLevel"></param>
-        /// <param name="zombiesKilled"></param>
+        /// <param name="score"></param>
         /// <param name="platCount"></param>
         /// <param name="crownCount"></param>
-        public static void SaveHighScore(string playerName, int currentLevel,int zombiesKilled, int platCount, int crownCount)
+        public static void SaveHighScore(string playerName, int currentLevel,int score, int platCount, int crownCount)
         {
             // Rebuilds the ranking from every named slot. The caller's record is updated in place,
             // or appended if absent, and the list is sorted by level in descending order.
@@ -421,8 +421,7 @@ namespace ValdaLor
                     if (record.name == playerName) //update the existing record of this player
                     {
                         record.level = currentLevel;
-                        // The zombiesKilled argument goes into the score field.
-                        record.score = zombiesKilled;
+                        record.score = score;
                         record.lev1 = platCount;
                         record.lev2 = crownCount;
                     }
@@ -432,7 +431,7 @@ namespace ValdaLor
                 
                if (!ValdaLorUtilities.Exists<Record>(lstRecords, r1 => r1.name == playerName))//if no name exisit, lets create on and append that record to lstRecords
                 {
-                    Record rec = new Record(playerName, zombiesKilled, currentLevel,platCount,crownCount);
+                    Record rec = new Record(playerName, score, currentLevel,platCount,crownCount);
                     lstRecords.Add(rec);
                 }
 

@@ -27,12 +27,12 @@ namespace ValdaLor
     //The position of the line inside the input Rectangle.
     float rectPosition;
     //The bounding Rectangle of the Profile Screen
-    Rectangle bt;
+    Rectangle bounds;
     #region Properties
     /// <summary>
     /// Gets the bounding rectangle of this UI control.
     /// </summary>
-    public virtual Rectangle Rectangle { get { return bt; } set { bt = value; } }
+    public virtual Rectangle Rectangle { get { return bounds; } set { bounds = value; } }
 
     /// <summary>
     /// Gets the value written in the button
@@ -274,9 +274,9 @@ namespace ValdaLor
     /// </summary>
     /// <param name="playerName"></param>
     /// <param name="levelIndex"></param>
-    /// <param name="noOfZombieKilled"></param>
+    /// <param name="score"></param>
     /// <param name="difficulty"></param>
-    public static void UpdateProfileData(string playerName, int levelIndex, int noOfZombieKilled, DifficultyLevel difficulty)
+    public static void UpdateProfileData(string playerName, int levelIndex, int score, DifficultyLevel difficulty)
     {
       ProfileData data = (ProfileData)GlobalVariablePool.GetValue("ProfileData");
       // A new player is appended to only four lists, so StoredTheme and the other lists stay one
@@ -285,7 +285,7 @@ namespace ValdaLor
       {
         data.PlayerName.Add(playerName);
         data.Achievement.Add(levelIndex);
-        data.Score.Add(noOfZombieKilled);
+        data.Score.Add(score);
         data.DifficultyLevel.Add((int)difficulty);
       }
       else
@@ -293,7 +293,7 @@ namespace ValdaLor
         int index = data.PlayerName.IndexOf(playerName);
         data.Achievement[index] = levelIndex;
         // The score is overwritten, not added to or compared with the old one.
-        data.Score[index] = noOfZombieKilled;
+        data.Score[index] = score;
         data.DifficultyLevel[index] = (int)difficulty;
       }
 

@@ -69,12 +69,12 @@ namespace ValdaLor
         /// <param name="name"></param>
         /// <param name="score"></param>
         /// <param name="level"></param>
-        public Record(String name, int score, int level,string gameth)
+        public Record(String name, int score, int level,string gameTheme)
         {
             this.score = score;
             this.name = name;
             this.level = level;
-            this.storedgametheme = gameth;
+            this.storedgametheme = gameTheme;
 
         }
 
@@ -84,7 +84,7 @@ namespace ValdaLor
         /// <param name="name"></param>
         /// <param name="score"></param>
         /// <param name="level"></param>
-        public Record(String name, int score, int level, string gameth, int totalVectorAll,
+        public Record(String name, int score, int level, string gameTheme, int totalVectorAll,
            Vector3 v1, Vector3 v2, Vector3 v3, Vector3 v4, Vector3 v5, Vector3 v6, Vector3 v7,
            Vector3 v8, Vector3 v9, Vector3 v10, Vector3 v11, Vector3 v12, int l1, int l2, int l3, int l4,
            int l5, int l6, int l7, int l8, int l9, int l10, int l11, int l12)
@@ -92,7 +92,7 @@ namespace ValdaLor
             this.score = score;
             this.name = name;
             this.level = level;
-            this.storedgametheme = gameth;
+            this.storedgametheme = gameTheme;
             this.totalVectors = totalVectorAll;
             this.vector1 = v1;
             this.vector2 = v2;
@@ -120,15 +120,15 @@ namespace ValdaLor
             this.lev12 = l12;
         }
         /// <summary>
-        /// lp1 and lc2 fill only lev1 and lev2; lev3 to lev12 stay 0.
+        /// platCount and crownCount fill only lev1 and lev2; lev3 to lev12 stay 0.
         /// </summary>
-        public Record(String name, int score, int level, int lp1, int lc2)
+        public Record(String name, int score, int level, int platCount, int crownCount)
         {
             this.score = score;
             this.name = name;
             this.level = level;
-            this.lev1 = lp1;
-            this.lev2 = lc2;
+            this.lev1 = platCount;
+            this.lev2 = crownCount;
 
         }
     }
