@@ -145,7 +145,7 @@ namespace ValdaLor
 
 
         //Creates a 1x1 texture of the given color, to be stretched into a rectangle when drawn
-        public static Texture2D DrawRectangle(Color color)
+        public static Texture2D CreateRectangleTexture(Color color)
         {
             // Each call creates a new GPU texture, so the caller owns it and must dispose it.
             Texture2D rect = new Texture2D(Engine.GraphicsDevice, 1, 1, true, SurfaceFormat.Color);

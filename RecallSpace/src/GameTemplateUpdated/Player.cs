@@ -157,8 +157,8 @@ namespace GameTemplateUpdated
 
            
 
-            healthTex = Util.DrawRectangle(Color.LightGreen);
-            healthBak = Util.DrawRectangle(Color.White);
+            healthTex = Util.CreateRectangleTexture(Color.LightGreen);
+            healthBak = Util.CreateRectangleTexture(Color.White);
 
             healthBakRect = new Rectangle(125, 125,300,100);
             healthRect = new Rectangle(200,135, 218,30);
