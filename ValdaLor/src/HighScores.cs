@@ -338,7 +338,7 @@ namespace ValdaLor
                 {
                     // Convert the object to XML data and put it in the stream
                     XmlSerializer serializer = new XmlSerializer(typeof(HighScoreData));
-                    serializer.Serialize(stream, (HighScoreData)GlobalVariablePool.GetValue("HighScoreData"));
+                    serializer.Serialize(stream, GlobalVariablePool.GetValue("HighScoreData"));
                     // Close the file
                     stream.Close();
                 }
@@ -352,9 +352,6 @@ namespace ValdaLor
         /// </summary>
         private static void LoadHighScores(StorageDevice device)
         {
-            // temporary:
-            HighScoreData data;
-
             // Open the file
             StorageContainer container = OpenContainer(device, "Recall");
             Stream stream = container.OpenFile("highscores.lst", FileMode.Open);
@@ -362,9 +359,7 @@ namespace ValdaLor
             {
                 // Read the data from the file
                 XmlSerializer serializer = new XmlSerializer(typeof(HighScoreData));
-                data = (HighScoreData)serializer.Deserialize(stream);
-
-                GlobalVariablePool.Add<HighScoreData>("HighScoreData", data);
+                GlobalVariablePool.Add<HighScoreData>("HighScoreData", (HighScoreData)serializer.Deserialize(stream));
                 // Close the file
                 stream.Close();
             }
@@ -431,8 +426,7 @@ namespace ValdaLor
                 
                if (!ValdaLorUtilities.Exists<Record>(lstRecords, r1 => r1.name == playerName))//if no name exisit, lets create on and append that record to lstRecords
                 {
-                    Record rec = new Record(playerName, score, currentLevel,platCount,crownCount);
-                    lstRecords.Add(rec);
+                    lstRecords.Add(new Record(playerName, score, currentLevel,platCount,crownCount));
                 }
 
             //now since we're sure the name exists, we just save the record values with the name given 

@@ -16,7 +16,6 @@ namespace ValdaLor
         private GameScreen endLevelScreen;
         private GameScreen levelIncompleteScreen;
         private GameScreen gameplayScreen;
-        private GameScreen tempScreen;
 
         private HUD hud;
         #region HUDData
@@ -149,15 +148,13 @@ namespace ValdaLor
         {
             // Returns the first screen whose full name matches, or whatever Find gives when none
             // matches.
-            tempScreen = ValdaLorUtilities.Find<GameScreen>(gsList, g => g.Name==name);
-            return tempScreen ;
+            return ValdaLorUtilities.Find<GameScreen>(gsList, g => g.Name==name);
         }
         public GameScreen GetCurrentScreen()
         {
             //since only one screen is visible ever for the drawing of that screen etc reasons, we capture it 
             //and return
-            tempScreen= ValdaLorUtilities.Find<GameScreen>(gsList, g=> g.Visible);
-            return tempScreen;
+            return ValdaLorUtilities.Find<GameScreen>(gsList, g=> g.Visible);
         }
         /// <summary>
         /// Hides the current screen first, which keeps at most one screen visible.
@@ -168,7 +165,7 @@ namespace ValdaLor
             {
                 GetCurrentScreen().Visible = false;
             }
-            gsList[(int)index].Visible = true;
+            gsList[index].Visible = true;
         }
         public bool IsActiveWithDrawingScreen( int index)
         {

@@ -260,8 +260,7 @@ namespace ValdaLor
       try
       {
         XmlSerializer serializer = new XmlSerializer(typeof(ProfileData));
-        ProfileData data = (ProfileData)GlobalVariablePool.GetValue("ProfileData");
-        serializer.Serialize(stream, data);
+        serializer.Serialize(stream, GlobalVariablePool.GetValue("ProfileData"));
       }
       finally
       {
@@ -361,7 +360,7 @@ namespace ValdaLor
         using (Stream stream = container.OpenFile("Profiles.lst", FileMode.Create))
         {
           XmlSerializer serializer = new XmlSerializer(typeof(ProfileData));
-          serializer.Serialize(stream, (ProfileData)GlobalVariablePool.GetValue("ProfileData"));
+          serializer.Serialize(stream, GlobalVariablePool.GetValue("ProfileData"));
           stream.Close();
         }
       }

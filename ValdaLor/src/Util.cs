@@ -149,7 +149,7 @@ namespace ValdaLor
         {
             // Each call creates a new GPU texture, so the caller owns it and must dispose it.
             Texture2D rect = new Texture2D(Engine.GraphicsDevice, 1, 1, true, SurfaceFormat.Color);
-            Color[] data = { new Color((int)color.R, (int)color.G, (int)color.B, (int)color.A) };
+            Color[] data = { new Color(color.R, color.G, color.B, color.A) };
             rect.SetData(data);
             return rect;
         }
