@@ -444,7 +444,7 @@ namespace ValdaLor
                 if (values == null || column.Name == "GlobalBestTime")
                     continue;
                 Array before = (Array)values.Clone();
-                for (int i = 0; i < lstRecords.Count && i < 5; i++)
+                for (int i = 0; i < lstRecords.Count && i < LevelManager.HighScoreCount; i++)
                     values.SetValue(slotOf.ContainsKey(lstRecords[i]) ? before.GetValue(slotOf[lstRecords[i]]) : null, i);
             }
 
@@ -454,7 +454,7 @@ namespace ValdaLor
                 // Only the first five ranked records are written back. Slots beyond the record
                 // count keep their old values, and the write assumes gh has at least five slots
                 // whenever five or more records exist.
-                if (i < 5) //feedback 5 top most level player data to global data store
+                if (i < LevelManager.HighScoreCount) //feedback 5 top most level player data to global data store
                 {
                      gh.PlayerName[i] = lstRecords[i].name;
                      gh.Score[i] = lstRecords[i].score;

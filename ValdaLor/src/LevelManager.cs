@@ -38,7 +38,7 @@ namespace ValdaLor
         public static bool LockTriggerStateOnce;
 
         //the number of players the high-score table keeps
-        private const int HighScoreCount = 5;
+        internal const int HighScoreCount = 5;
 
         private List<Level> levels = new List<Level>();
         private MenuSystem menuSystem;
