@@ -43,8 +43,8 @@ namespace RecallSpace
           // position in lstFortZombies when that list starts empty.
           FZ.IndexNumber = i;
           // Both bounds have Y = 0, so every zombie starts on the ground plane. X and Z are drawn
-          // between -100 and moveScale.
-          FZ.body.position = RandomVarClass.GetRandomVector3(new Microsoft.Xna.Framework.Vector3(-100f, 0.0f, -100f), new Microsoft.Xna.Framework.Vector3(moveScale, 0.0f, moveScale));
+          // between -moveScale and moveScale.
+          FZ.body.position = RandomVarClass.GetRandomVector3(new Microsoft.Xna.Framework.Vector3(-moveScale, 0.0f, -moveScale), new Microsoft.Xna.Framework.Vector3(moveScale, 0.0f, moveScale));
           // The scene object is submitted before its World and Visibility are set. Both are
           // assigned on the same object right after, so the scene sees the final values.
           sceneInterface.ObjectManager.Submit(FZ.body.AnimationSceneObject);
@@ -98,7 +98,7 @@ namespace RecallSpace
           };
           // Same setup as the i = 0 branch, using TempModel2.
           FZ.IndexNumber = i;
-          FZ.body.position = RandomVarClass.GetRandomVector3(new Microsoft.Xna.Framework.Vector3(-100f, 0.0f, -100f), new Microsoft.Xna.Framework.Vector3(moveScale, 0.0f, moveScale));
+          FZ.body.position = RandomVarClass.GetRandomVector3(new Microsoft.Xna.Framework.Vector3(-moveScale, 0.0f, -moveScale), new Microsoft.Xna.Framework.Vector3(moveScale, 0.0f, moveScale));
           sceneInterface.ObjectManager.Submit(FZ.body.AnimationSceneObject);
           FZ.body.BoundingBoxSize = new Microsoft.Xna.Framework.Vector3(2f, 12f, 2f);
           FZ.body.AnimationSceneObject.World = Matrix.CreateRotationX(FZ.body.Rotation.X) * Matrix.CreateRotationY(FZ.body.Rotation.Y) * Matrix.CreateRotationZ(FZ.body.Rotation.Z) * Matrix.CreateScale(FZ.body.scale)
@@ -135,7 +135,7 @@ namespace RecallSpace
           };
           // Same setup as the i = 0 branch, using TempModel3.
           FZ.IndexNumber = i;
-          FZ.body.position = RandomVarClass.GetRandomVector3(new Microsoft.Xna.Framework.Vector3(-100f, 0.0f, -100f), new Microsoft.Xna.Framework.Vector3(moveScale, 0.0f, moveScale));
+          FZ.body.position = RandomVarClass.GetRandomVector3(new Microsoft.Xna.Framework.Vector3(-moveScale, 0.0f, -moveScale), new Microsoft.Xna.Framework.Vector3(moveScale, 0.0f, moveScale));
           sceneInterface.ObjectManager.Submit(FZ.body.AnimationSceneObject);
           FZ.body.BoundingBoxSize = new Microsoft.Xna.Framework.Vector3(2f, 12f, 2f);
           FZ.body.AnimationSceneObject.World = Matrix.CreateRotationX(FZ.body.Rotation.X) * Matrix.CreateRotationY(FZ.body.Rotation.Y) * Matrix.CreateRotationZ(FZ.body.Rotation.Z) * Matrix.CreateScale(FZ.body.scale)
@@ -172,7 +172,7 @@ namespace RecallSpace
           };
           // Reached only for i = 2. Same setup as the i = 0 branch, using TempModel4.
           FZ.IndexNumber = i;
-          FZ.body.position = RandomVarClass.GetRandomVector3(new Microsoft.Xna.Framework.Vector3(-100f, 0.0f, -100f), new Microsoft.Xna.Framework.Vector3(moveScale, 0.0f, moveScale));
+          FZ.body.position = RandomVarClass.GetRandomVector3(new Microsoft.Xna.Framework.Vector3(-moveScale, 0.0f, -moveScale), new Microsoft.Xna.Framework.Vector3(moveScale, 0.0f, moveScale));
           sceneInterface.ObjectManager.Submit(FZ.body.AnimationSceneObject);
           FZ.body.BoundingBoxSize = new Microsoft.Xna.Framework.Vector3(2f, 12f, 2f);
           FZ.body.AnimationSceneObject.World = Matrix.CreateRotationX(FZ.body.Rotation.X) * Matrix.CreateRotationY(FZ.body.Rotation.Y) * Matrix.CreateRotationZ(FZ.body.Rotation.Z) * Matrix.CreateScale(FZ.body.scale)

@@ -69,11 +69,11 @@ namespace RecallSpace
                     // IndexNumber matches the zombie's position in this batch, 0 to 3. It only
                     // matches the list index while the list starts empty.
                     lz.IndexNumber = i;
-                    // Spawn point is random on the ground plane between (-100, 0, -100) and
+                    // Spawn point is random on the ground plane between (-moveScale, 0, -moveScale) and
                     // (moveScale, 0, moveScale). Y stays 0 at both ends, so zombies always start
                     // at ground height.
                     lz.body.position = RandomVarClass.GetRandomVector3(
-                        new Vector3(-100, 0, -100), new Vector3(moveScale, 0, moveScale));
+                        new Vector3(-moveScale, 0, -moveScale), new Vector3(moveScale, 0, moveScale));
                     sceneInterface.ObjectManager.Submit(lz.body.AnimationSceneObject);
                     // A 2 x 12 x 2 box gives a tall, narrow collider. The 1.5 visual scale set
                     // above is not applied to it here.
@@ -137,7 +137,7 @@ namespace RecallSpace
                     };
                     lz.IndexNumber = i;
                     lz.body.position = RandomVarClass.GetRandomVector3(
-                        new Vector3(-100, 0, -100), new Vector3(moveScale, 0, moveScale));
+                        new Vector3(-moveScale, 0, -moveScale), new Vector3(moveScale, 0, moveScale));
                     sceneInterface.ObjectManager.Submit(lz.body.AnimationSceneObject);
                     lz.body.BoundingBoxSize = new Vector3(2, 12, 2);
                     lz.body.AnimationSceneObject.World =
@@ -185,7 +185,7 @@ namespace RecallSpace
                     };
                     lz.IndexNumber = i;
                     lz.body.position = RandomVarClass.GetRandomVector3(
-                        new Vector3(-100, 0, -100), new Vector3(moveScale, 0, moveScale));
+                        new Vector3(-moveScale, 0, -moveScale), new Vector3(moveScale, 0, moveScale));
                     sceneInterface.ObjectManager.Submit(lz.body.AnimationSceneObject);
                     lz.body.BoundingBoxSize = new Vector3(2, 12, 2);
                     lz.body.AnimationSceneObject.World =
@@ -233,7 +233,7 @@ namespace RecallSpace
                     };
                     lz.IndexNumber = i;
                     lz.body.position = RandomVarClass.GetRandomVector3(
-                        new Vector3(-100, 0, -100), new Vector3(moveScale, 0, moveScale));
+                        new Vector3(-moveScale, 0, -moveScale), new Vector3(moveScale, 0, moveScale));
                     sceneInterface.ObjectManager.Submit(lz.body.AnimationSceneObject);
                     lz.body.BoundingBoxSize = new Vector3(2, 12, 2);
                     lz.body.AnimationSceneObject.World =

@@ -40,8 +40,8 @@ void LoadAvatarAnimations()
 
     // Holds one identity matrix per bone, so every index is valid before the first animation
     // update writes to it.
-    SceneEnv.bonesWorldSpace = new List<Matrix>(71);
-    for (int i = 0; i < 71; i++)
+    SceneEnv.bonesWorldSpace = new List<Matrix>(AvatarRenderer.BoneCount);
+    for (int i = 0; i < AvatarRenderer.BoneCount; i++)
       SceneEnv.bonesWorldSpace.Add(Matrix.Identity);
 
     PlayRandomIdle();
