@@ -178,9 +178,9 @@ namespace RecallSpace
                 // added to the total time on every pass.
                 case GamePlayState.LevelDone: SceneEnv.NoofAliensShot = 0; SceneEnv.totalAlientobeShot = 20 + 5 * SceneEnv.currentLevel; SceneEnv.noOfAliensAlive = SceneEnv.totalAlientobeShot; totalTime += new TimeSpan(0, 2, 0);
                     levelManager.isPauseingEnabled = false;
-                    // Only theme value 0 and Wipeout leave this state. Any other theme stays in
+                    // Only Normal (Adventure) and Wipeout leave this state. Any other theme stays in
                     // LevelDone.
-                    if ((int)SceneEnv.gameTheme == 0 || SceneEnv.gameTheme == GameTheme.Wipeout)
+                    if (SceneEnv.gameTheme == GameTheme.Normal || SceneEnv.gameTheme == GameTheme.Wipeout)
                     { if (SceneEnv.LevelRestartSceneHappened) { gameState = GamePlayState.LevelReStart; } else { Engine.StateOfGame = StateOfGame.NewGameStarted; gameState = GamePlayState.StartScreen; levelManager.MenuSystem.MenuState = MenuState.New; levelManager.levelCompletionFlag = true; levelManager.levelManagerState = LevelManagerState.StartScreen; levelManager.MenuSystem.ActiveScreen = levelManager.MenuSystem.MenuScreens[10]; levelManager.MenuSystem.ActiveScreen.WakeUp(); Engine.LockGamePaddevice = false; } } break;
                 case GamePlayState.LevelEndScreen: if (Engine.KeyBoardDevice.IsKeyDown(Keys.A) || Engine.GamePadDevice.WasButtonPressed(Buttons.A)) { gameState = GamePlayState.LevelDone; } break;
                 // A fixed overhead camera is used until A is pressed. The level is advanced before

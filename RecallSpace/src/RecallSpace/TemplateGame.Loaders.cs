@@ -334,7 +334,7 @@ namespace RecallSpace
                 // Animated bodies do not go through LoadEffect. Their scene object is submitted
                 // directly to the scene's object manager on the next line.
                 cropMachine.body = new AnimationGO(dModelanim) { scale = new Vector3(1f) };
-                (sceneInterface.ObjectManager as ISubmit<SceneEntity>).Submit(cropMachine.body.AnimationSceneObject);
+                sceneInterface.ObjectManager.Submit(cropMachine.body.AnimationSceneObject);
                 // The box is set explicitly at 2 x 12 x 2, taller than it is wide.
                 cropMachine.body.BoundingBoxSize = new Vector3(2f, 12f, 2f);
                 // This uses the same rotate, scale, then translate order as the other objects, but
