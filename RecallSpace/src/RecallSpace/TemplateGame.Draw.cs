@@ -335,7 +335,7 @@ namespace RecallSpace
                     {
                         // The level end screen and the shop background are drawn at a fixed 1280
                         // by 720, not at the viewport size used for the buttons.
-                        Engine.SpriteBatch.Draw(Levelendscreen, new Rectangle(0, 0, 1280, 720), Color.White);
+                        Engine.SpriteBatch.Draw(Levelendscreen, fullScreenRect, Color.White);
 
                         #region Continue button
                         //DRAW CONTINUE BUTTON            
@@ -397,7 +397,7 @@ namespace RecallSpace
             #region Shopping Screen
                     if (gameState == GamePlayState.Shoppingscreen)
                     {
-                        Engine.SpriteBatch.Draw(backGroundTexture, new Rectangle(0, 0, 1280, 720), Color.White);
+                        Engine.SpriteBatch.Draw(backGroundTexture, fullScreenRect, Color.White);
                         Engine.SpriteBatch.DrawString(menuFont, "Money Left: $ " + Player.MoneyLeft, new Vector2(200f, 50f), Color.White);
                         rect.X = Engine.GraphicsDevice.Viewport.Width / 2 + 245;
                         rect.Y = Engine.GraphicsDevice.Viewport.Height - 125;
