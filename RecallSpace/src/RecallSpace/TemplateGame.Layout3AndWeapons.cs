@@ -140,26 +140,26 @@ namespace RecallSpace
             // Add bullets in supply
             for (int i = 0; i < 3; i++)
             {
-                GameTemplateUpdated.Bullet bbb = new GameTemplateUpdated.Bullet();
-                bbb.body = new GameObject(ref bullet, Vector3.Zero, BoundingBoxTypes.Box);
-                bbb.body.SetBoundaryPoints(minPos, maxPos);
+                GameTemplateUpdated.Bullet pistolBullet = new GameTemplateUpdated.Bullet();
+                pistolBullet.body = new GameObject(ref bullet, Vector3.Zero, BoundingBoxTypes.Box);
+                pistolBullet.body.SetBoundaryPoints(minPos, maxPos);
                 // This runs after SetBoundaryPoints, so the 2 x 2 x 2 box size is the last size
                 // assigned to this body.
-                bbb.body.BoundingBoxSize = new Vector3(2f, 2f, 2f);
+                pistolBullet.body.BoundingBoxSize = new Vector3(2f, 2f, 2f);
                 // Pooled bullets are kept non-disposable, just like the guns, so the same
                 // instances stay in the pool.
-                bbb.body.IsDisposable = false;
-                bbb.body.Scale = new Vector3(1.0f, 1, 1);
+                pistolBullet.body.IsDisposable = false;
+                pistolBullet.body.Scale = new Vector3(1.0f, 1, 1);
 
 
-                bbb.World = Matrix.CreateRotationY(bbb.body.EulerRotation.Y) * Matrix.CreateRotationX(bbb.body.EulerRotation.X)
-                   * Matrix.CreateRotationZ(bbb.body.EulerRotation.Z) * Matrix.CreateScale(bbb.body.Scale) * Matrix.CreateTranslation(bbb.body.Position);
+                pistolBullet.World = Matrix.CreateRotationY(pistolBullet.body.EulerRotation.Y) * Matrix.CreateRotationX(pistolBullet.body.EulerRotation.X)
+                   * Matrix.CreateRotationZ(pistolBullet.body.EulerRotation.Z) * Matrix.CreateScale(pistolBullet.body.Scale) * Matrix.CreateTranslation(pistolBullet.body.Position);
 
-                bbb.bulletRay = new Ray();
+                pistolBullet.bulletRay = new Ray();
 
-                LoadEffect(bbb.body.Model, ref bbb.World, ref bbb.sceneObject);
-                bbb.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
-                player.pistol.lstbullet.Add(bbb);
+                LoadEffect(pistolBullet.body.Model, ref pistolBullet.World, ref pistolBullet.sceneObject);
+                pistolBullet.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
+                player.pistol.lstbullet.Add(pistolBullet);
             }
             // The pistol becomes the current gun only after it and its whole pool are built, so it
             // is never selected half-initialised.
@@ -215,8 +215,8 @@ namespace RecallSpace
             player.machineGun.fireInterVal = 0.05f;
             // The machine gun reuses the pistol model path, so it shares the pistol's cached
             // Model.
-            Model machineGunNoGame = ValdaLor.Engine.Content.Load<Model>("Content/aa_weapons/aa_pistol");
-            player.machineGun.body = new GameObject(ref machineGunNoGame, Vector3.Zero, BoundingBoxTypes.Box);
+            Model machineGunModel = ValdaLor.Engine.Content.Load<Model>("Content/aa_weapons/aa_pistol");
+            player.machineGun.body = new GameObject(ref machineGunModel, Vector3.Zero, BoundingBoxTypes.Box);
             player.machineGun.body.EulerRotation = new Vector3(0, 1.57f, 0);
             player.machineGun.body.SetBoundaryPoints(minPos, maxPos);
             player.machineGun.body.IsDisposable = false;
