@@ -227,7 +227,6 @@ namespace RecallSpace
 
             // The score saved is the checkpoint score and orb counts, not the level and gamePoints
             // passed in; level is stored as 0.
-            HighScoreData currentLevelScoreData = ((HighScoreData)GlobalVariablePool.GetValue("HighScoreData"));
             HighScores.SaveHighScore(levelManager.MenuSystem.PlayerName, 0,
                 SceneEnv.CheckPointReachedScore, SceneEnv.CheckPointReachedPlatinumOrbCount, SceneEnv.CheckPointReachedCrownOrbCount);
         }
